@@ -230,11 +230,12 @@ namespace TelReTrans
 
                 //Step 2: automatisch ausführen der brimedor instructionen
                 Process cmdInstructions = new Process();
-                // Started through the shell by file name, so the .cmd runs in a hidden console.
+                // Started as cmd.exe /c, as Windows runs a .cmd file, in a hidden console.
                 // WorkingDirectory decides where the relative names in the runner line are found.
                 cmdInstructions.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 cmdInstructions.StartInfo.WorkingDirectory = Ini.IniReadValue("Pfade", "UAFIWIN");
-                cmdInstructions.StartInfo.FileName = erneuteRegistrierungAusfuehrenPfad;
+                cmdInstructions.StartInfo.FileName = "cmd.exe";
+                cmdInstructions.StartInfo.Arguments = "/c \"" + erneuteRegistrierungAusfuehrenPfad + "\"";
                 try
                 {
                     cmdInstructions.Start();
@@ -341,7 +342,8 @@ namespace TelReTrans
             Process cmdInstructions = new Process();
             cmdInstructions.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             cmdInstructions.StartInfo.WorkingDirectory = Ini.IniReadValue("Pfade", "UAFIWIN");
-            cmdInstructions.StartInfo.FileName = ausfuehrenDatei;
+            cmdInstructions.StartInfo.FileName = "cmd.exe";
+            cmdInstructions.StartInfo.Arguments = "/c \"" + ausfuehrenDatei + "\"";
             try
             {
                 cmdInstructions.Start();
@@ -543,7 +545,7 @@ namespace TelReTrans
         /// <param name="e"></param>
         private void pbTelReTransLogo_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.produkt.example/Inhalt_53_M_81_%20Tel-Re-Trans.html");
+            Process.Start("explorer.exe", "http://www.produkt.example/Inhalt_53_M_81_%20Tel-Re-Trans.html");
         }
         protected override void Dispose(bool disposing)
         {

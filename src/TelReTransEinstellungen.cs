@@ -153,10 +153,10 @@ namespace TelReTrans
             folderBrowserDialog.Description = "Bitte geben Sie Ihr BRIMEDOR Verzeichnis an!";
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
-                // The trailing backslash is added both for the check and for the stored path.
-                if (Ini.brimedorPfadPruefen(folderBrowserDialog.SelectedPath + "\\"))
+                // The trailing separator is added both for the check and for the stored path.
+                if (Ini.brimedorPfadPruefen(folderBrowserDialog.SelectedPath + Ini.getBackslash()))
                 {
-                    this.setBrimedorPfad(folderBrowserDialog.SelectedPath + "\\");
+                    this.setBrimedorPfad(folderBrowserDialog.SelectedPath + Ini.getBackslash());
                 }
                 else {
                     MessageBox.Show("Der gewählte BRIMEDOR Pfad scheint fehlerhaft zu sein, da dort keine BRIMEDOR.ini vorhanden ist." + Environment.NewLine + "Der Pfad wird nicht gesetzt!", "Fehlerhafter BRIMEDOR Pfad", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -257,7 +257,8 @@ namespace TelReTrans
             //Aktuelles Arbeitsverzeichnis wird auf Uafi gesetzt, muss stimmen
             process.StartInfo.WorkingDirectory = Ini.IniReadValue("Pfade", "UAFIWIN");
             //Diese BAT ruft die entsprechende UAFI32.exe mit den erzeugten Dateien auf
-            process.StartInfo.FileName = Ini.verbindungTestenAusfuehrenDatei;
+            process.StartInfo.FileName = "cmd.exe";
+            process.StartInfo.Arguments = "/c \"" + Ini.verbindungTestenAusfuehrenDatei + "\"";
             try
             {
                 // WaitForExit blocks the UI thread until the batch ends. If starting fails, the

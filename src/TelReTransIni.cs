@@ -38,8 +38,8 @@ namespace TelReTrans
             // characters are cut off by the 255-character buffer in IniReadValue.
             datenPfad = IniReadValue("Pfade","Daten");
             uafiPfad = IniReadValue("Pfade","UAFIWIN");
-            systemPfad = Application.StartupPath + @"\System\";
-            logPfad = systemPfad + @"Log\";
+            systemPfad = Application.StartupPath + getBackslash() + "System" + getBackslash();
+            logPfad = systemPfad + "Log" + getBackslash();
             brimedorProgrammPfad = IniReadValue("Pfade", "BRIMEDOR");
             // All script paths are built by plain concatenation, so uafiPfad must end with a
             // backslash; the wizard always appends one. Example: "C:\UAFI\" gives
@@ -109,11 +109,11 @@ namespace TelReTrans
         /// Hierdurch kann recht leicht in strings Backslashes mit "+getBackslash()+" eingebaut werden.
         /// </summary>
         /// <returns>
-        /// gibt einen Backslash "\" zurück.
+        /// gibt den Verzeichnistrenner zurück, unter Windows den Backslash "\".
         /// </returns>
         public char getBackslash()
         {
-            return (char)TelReTrans.TelReTransIni.backslash;
+            return Path.DirectorySeparatorChar;
         }
         /// <summary>
         /// Hochkommas werden gerne für Pfade und bestimmte "cmd" Aneinanderreihungen benötigt.
@@ -190,7 +190,7 @@ namespace TelReTrans
                     {
                         // SelectedPath has no trailing backslash; it is added because file names
                         // are appended directly later.
-                        uafiPfad = wahlBrowser.SelectedPath + @"\";
+                        uafiPfad = wahlBrowser.SelectedPath + getBackslash();
                         if (!uafiPfadPruefen(uafiPfad))
                         {
                             MessageBox.Show(
@@ -227,7 +227,7 @@ namespace TelReTrans
                             "BRIMEDOR Programmpfad angeben!";
                         if (DialogResult.OK == telProgrammPfadWahlBox.ShowDialog())
                         {
-                            brimedorProgrammPfad = telProgrammPfadWahlBox.SelectedPath + @"\";
+                            brimedorProgrammPfad = telProgrammPfadWahlBox.SelectedPath + getBackslash();
                             // An invalid BRIMEDOR folder only warns and continues without a BRIMEDOR
                             // key, unlike a cancelled dialog, which ends the program.
                             if (brimedorPfadPruefen(brimedorProgrammPfad))
@@ -264,7 +264,7 @@ namespace TelReTrans
                         "Wo möchten Sie Ihre Tel-Re-Trans Daten speichern? Achten Sie darauf, dass Sie in diesem Verzeichnis Schreib- und Leserechte besitzen.";
                     if (DialogResult.OK == datenPfadWahlBox.ShowDialog())
                     {
-                        datenPfad = datenPfadWahlBox.SelectedPath + @"\";
+                        datenPfad = datenPfadWahlBox.SelectedPath + getBackslash();
                     }
                     else
                     {

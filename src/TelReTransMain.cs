@@ -80,8 +80,8 @@ namespace TelReTrans
         }
 
         /// <summary>
-        /// args[1] selects the mode (-a, -v or -av), and the optional args[2] is a user name. Every
-        /// path ends the process.
+        /// args[1] selects the mode (-a, -v or -av), and the optional args[2] is a user name with a
+        /// leading dash, as in -hans. Every path ends the process.
         /// </summary>
         public void remoteSteuerung(string[] args)
         {
@@ -106,7 +106,7 @@ namespace TelReTrans
             {
                 if (ber.standardUser)
                     AngemeldeterBenutzer = ber;
-                else if (ber.Name.ToLower().Equals("-" + Benutzername.ToLower()))
+                else if (("-" + ber.Name.ToLower()).Equals(Benutzername.ToLower()))
                 {
                     AngemeldeterBenutzer = ber;
                     break;
@@ -136,7 +136,8 @@ namespace TelReTrans
         private void X400_Load(object sender, EventArgs e)
         {
             this.ladeBenutzer();
-            this.CheckForSoftwareUpdate(true);
+            if (this.Ini.AutoUpdates.Equals("True"))
+                this.CheckForSoftwareUpdate(true);
         }
 
         /// <summary>
@@ -232,7 +233,7 @@ namespace TelReTrans
 
             for (int i = 0; i < ordnerArray.Length; i++)
             {
-                string ordnerName = ordnerArray[i].Substring(ordnerArray[i].LastIndexOf('\\') + 1, ordnerArray[i].Length - ordnerArray[i].LastIndexOf('\\') - 1);
+                string ordnerName = ordnerArray[i].Substring(ordnerArray[i].LastIndexOf(Ini.getBackslash()) + 1, ordnerArray[i].Length - ordnerArray[i].LastIndexOf(Ini.getBackslash()) - 1);
                 this.tvOrdner.Nodes[0].Nodes.Add(ordnerName);
 
                 // Without a Posteingang folder, the index keeps its previous value.
@@ -327,7 +328,8 @@ namespace TelReTrans
                 Process process = new Process();
                 process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 process.StartInfo.WorkingDirectory = Ini.IniReadValue("Pfade", "UAFIWIN");
-                process.StartInfo.FileName = Ini.abholenAusfuehrenDatei;
+                process.StartInfo.FileName = "cmd.exe";
+                process.StartInfo.Arguments = "/c \"" + Ini.abholenAusfuehrenDatei + "\"";
                 try
                 {
                     process.Start();
@@ -833,7 +835,7 @@ namespace TelReTrans
 
                 if (alleModule != null)
                 {
-                    string[] posteingangHdrArray = Directory.GetFiles(posteingangPfad, "*.HDR");
+                    string[] posteingangHdrArray = Directory.GetFiles(posteingangPfad, "*.hdr");
 
                     if (posteingangHdrArray.Length > 0)
                     {
@@ -867,7 +869,7 @@ namespace TelReTrans
                             if (modulTrefferZaehler == 1)
                             {
                                 string hdrDateiPfad = posteingangHdrArray[i];
-                                string hdrDateiName = posteingangHdrArray[i].Substring(posteingangHdrArray[i].LastIndexOf(Convert.ToString("\\")) + 1, posteingangHdrArray[i].Length - posteingangHdrArray[i].LastIndexOf(Convert.ToString("\\")) - 1);
+                                string hdrDateiName = posteingangHdrArray[i].Substring(posteingangHdrArray[i].LastIndexOf(Ini.getBackslash()) + 1, posteingangHdrArray[i].Length - posteingangHdrArray[i].LastIndexOf(Ini.getBackslash()) - 1);
                                 this.dateiVerarbeitung(momentanerBenutzerPfad, posteingangPfad, edifactDateien, ediBetreff, absender, modulTrefferListe[0], hdrDateiPfad, hdrDateiName);
                                 modulTrefferZaehler = 0;
 
@@ -896,7 +898,7 @@ namespace TelReTrans
                             else if (modulTrefferZaehler > 1)
                             {
                                 this.dateiModulKonflikt(edifactDateien, posteingangPfad, momentanerBenutzerPfad);
-                                string hdrName = posteingangHdrArray[i].Substring(posteingangHdrArray[i].LastIndexOf(Convert.ToString("\\")) + 1, posteingangHdrArray[i].Length - posteingangHdrArray[i].LastIndexOf(Convert.ToString("\\")) - 1);
+                                string hdrName = posteingangHdrArray[i].Substring(posteingangHdrArray[i].LastIndexOf(Ini.getBackslash()) + 1, posteingangHdrArray[i].Length - posteingangHdrArray[i].LastIndexOf(Ini.getBackslash()) - 1);
                                 // Body parts are moved before the header. The Modulkonflikt folder
                                 // must exist, otherwise File.Move throws and the catch below ends
                                 // the run.
@@ -1373,7 +1375,7 @@ namespace TelReTrans
 				if (MessageBox.Show("Es ist eine neuere Version von Tel-Re-Trans verfügbar. Möchten Sie diese nun herunterladen?", "Tel-Re-Trans",
 					MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
-					Process.Start("http://www.vendor.example/downloads/TelReTrans/TRT-Setup.exe");
+					Process.Start("explorer.exe", "http://www.vendor.example/downloads/TelReTrans/TRT-Setup.exe");
 				}
 			}
 			else if (!bo_AutoSuche)

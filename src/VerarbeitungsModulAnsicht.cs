@@ -38,7 +38,7 @@ namespace TelReTrans
             // The deserialized list is emptied by listeSortieren, so only the sorted copy is kept
             // in modulListe.
             this.modulListe = VerarbeitungsModul.verarbeitungsModulDeserialisieren(momentanerBenutzer);
-            this.modulListe = listeSortieren(this.modulListe);
+            this.modulListe = listeSortieren(this.modulListe ?? new List<VerarbeitungsModul>());
 
             this.lvModule.Items.Clear();
             if (modulListe != null)

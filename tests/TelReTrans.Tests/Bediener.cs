@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace TelReTrans.Tests
+{
+    /// <summary>
+    /// Plays the user while a test drives the program: a WinForms timer, which ticks inside
+    /// every modal loop, hands each newly shown form (dialogs and message boxes) to the
+    /// test's answer and notes the text of every message box.
+    /// </summary>
+    public sealed class Bediener : IDisposable
+    {
+        private readonly Timer timer = new Timer { Interval = 50 };
+        private readonly HashSet<Form> gesehen = new HashSet<Form>();
+        private readonly Action<Form, string> antwort;
+        public readonly List<string> Meldungen = new List<string>();
+
+        /// <param name="antwort">gets the form and, for a message box, its title and text</param>
+        public Bediener(Action<Form, string> antwort)
+        {
+            this.antwort = antwort;
+            foreach (Form offen in Application.OpenForms) gesehen.Add(offen);
+            timer.Tick += (s, e) => Nachsehen();
+            timer.Start();
+        }
+
+        private void Nachsehen()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!form.Visible || !gesehen.Add(form)) continue;
+                string text = MeldungsText(form);
+                if (text != null) Meldungen.Add(text);
+                antwort(form, text);
+            }
+        }
+
+        /// <summary>Title and text of a message box, or null for another form.</summary>
+        public static string MeldungsText(Form form)
+        {
+            if (form.GetType().Name != "MessageBoxForm") return null;
+            FieldInfo feld = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return form.Text + ": " + feld.GetValue(form);
+        }
+
+        public static T Feld<T>(object objekt, string name)
+        {
+            return (T)objekt.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objekt);
+        }
+
+        public static void Klick(object form, string knopf)
+        {
+            object element = form.GetType().GetField(knopf, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            if (element is ToolStripItem) ((ToolStripItem)element).PerformClick();
+            else ((Button)element).PerformClick();
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+}
