@@ -34,7 +34,9 @@ namespace TelReTrans.Tests
                 if (!form.Visible || !gesehen.Add(form)) continue;
                 string text = MeldungsText(form);
                 if (text != null) Meldungen.Add(text);
-                antwort(form, text);
+                // Answered from the message loop, not inside the tick: a dialog opened by the
+                // answer gets its own tick (Mono does not tick a timer again while it ticks).
+                form.BeginInvoke((Action)(() => antwort(form, text)));
             }
         }
 

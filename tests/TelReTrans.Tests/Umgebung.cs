@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TelReTrans.Tests
+{
+    /// <summary>
+    /// A fresh installation for one test: System/TelReTrans.ini beside the tests (the program's
+    /// folder, since the console runner lies here) pointing at a new data folder and a new copy
+    /// of the UAFI client's stand-in; stubs/ ahead on PATH for cmd.exe and explorer.exe.
+    /// </summary>
+    public sealed class Umgebung : IDisposable
+    {
+        public static readonly string Programm = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
+        public static readonly string Stubs = StubsFinden();
+        public readonly string Wurzel = Path.Combine(Path.GetTempPath(), "trt-" + Guid.NewGuid().ToString("N")) + "/";
+        public string Daten { get { return Wurzel + "daten/"; } }
+        public string Uafi { get { return Wurzel + "uafi/"; } }
+
+        public Umgebung(string autoUpdates = "False")
+        {
+            Directory.CreateDirectory(Daten);
+            Directory.CreateDirectory(Uafi);
+            foreach (string name in new[] { "uafitc32.exe", "uafiis32.exe", "uafiap32.exe" })
+                Ausfuehren("cp", Stubs + "uafi/uafitc32.exe", Uafi + name);
+            File.WriteAllText(Programm + "System/TelReTrans.ini", "[Pfade]\nUAFIWIN=" + Uafi + "\nDaten=" + Daten +
+                "\n[Verbindung]\nArt=TCP\n[TelReTrans]\nAutoUpdates=" + autoUpdates + "\n");
+            if (Directory.Exists(Programm + "System/Log")) Directory.Delete(Programm + "System/Log", true);
+            Directory.CreateDirectory(Programm + "System/Log");
+            string pfad = Environment.GetEnvironmentVariable("PATH");
+            if (!pfad.StartsWith(Stubs)) Environment.SetEnvironmentVariable("PATH", Stubs + ":" + pfad);
+        }
+
+        private static string StubsFinden()
+        {
+            DirectoryInfo ordner = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(ordner.FullName, "stubs"))) ordner = ordner.Parent;
+            return Path.Combine(ordner.FullName, "stubs") + "/";
+        }
+
+        public static int Ausfuehren(string programm, params string[] argumente)
+        {
+            var start = new ProcessStartInfo(programm, string.Join(" ", argumente.Select(a => "\"" + a + "\""))) { UseShellExecute = false };
+            using (Process prozess = Process.Start(start))
+            {
+                prozess.WaitForExit();
+                return prozess.ExitCode;
+            }
+        }
+
+        public string Ordner(string benutzer, string ordner = "")
+        {
+            return Daten + "Tel-Re-Trans User/" + benutzer + "/" + ordner;
+        }
+
+        /// <summary>Users with Posteingang and Modulkonflikt; the first is standard user.</summary>
+        public List<Benutzer> NutzerAnlegen(params string[] namen)
+        {
+            var liste = namen.Select(n => new Benutzer(n, "G=" + n + ";", "pw-" + n)).ToList();
+            liste[0].standardUser = true;
+            foreach (string name in namen)
+            {
+                Directory.CreateDirectory(Ordner(name, "Posteingang"));
+                Directory.CreateDirectory(Ordner(name, "Modulkonflikt"));
+            }
+            Benutzer.benutzerSerialisieren(liste);
+            return liste;
+        }
+
+        /// <summary>A header with one body part in the given folder.</summary>
+        public static void Nachricht(string ordner, string name, string absender, string betreff, string inhalt)
+        {
+            Directory.CreateDirectory(ordner);
+            File.WriteAllText(ordner + name + ".hdr", "P2_ORIGINATOR = \"" + absender + "\"\r\nSUBJECT = \"" + betreff + "\"\r\nBODYPART = \"" + name + ".001\"\r\n");
+            File.WriteAllText(ordner + name + ".001", inhalt);
+        }
+
+        /// <summary>Starts the main window for the standard user as the program does.</summary>
+        public static TelReTransMain Starten()
+        {
+            TelReTransMain main = new TelReTransMain();
+            using (new Bediener((form, text) => { if (form is BenutzerWahl) Bediener.Klick(form, "btnOk"); }))
+                main.Show();
+            return main;
+        }
+
+        public static string[] Knoten(TelReTransMain main)
+        {
+            return Bediener.Feld<TreeView>(main, "tvOrdner").Nodes[0].Nodes.Cast<TreeNode>().Select(k => k.Text).ToArray();
+        }
+
+        public static object Aufrufen(object objekt, string methode, params object[] argumente)
+        {
+            return objekt.GetType().GetMethod(methode, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objekt, argumente);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+            Directory.Delete(Wurzel, true);
+        }
+    }
+}
