@@ -8,8 +8,8 @@ namespace TelReTrans.Tests
 {
     /// <summary>
     /// Plays the user while a test drives the program: a WinForms timer, which ticks inside
-    /// every modal loop, hands each newly shown form (dialogs and message boxes) to the
-    /// test's answer and notes the text of every message box.
+    /// every modal loop, hands each newly shown form in front (dialogs and message boxes)
+    /// to the test's answer and notes the text of every message box.
     /// </summary>
     public sealed class Bediener : IDisposable
     {
@@ -29,15 +29,15 @@ namespace TelReTrans.Tests
 
         private void Nachsehen()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-            {
-                if (!form.Visible || !gesehen.Add(form)) continue;
-                string text = MeldungsText(form);
-                if (text != null) Meldungen.Add(text);
-                // Answered from the message loop, not inside the tick: a dialog opened by the
-                // answer gets its own tick (Mono does not tick a timer again while it ticks).
-                form.BeginInvoke((Action)(() => antwort(form, text)));
-            }
+            // Only the form opened last is in front: a dialog is answered once those it opened
+            // have closed.
+            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+            if (form == null || !gesehen.Add(form)) return;
+            string text = MeldungsText(form);
+            if (text != null) Meldungen.Add(text);
+            // Answered from the message loop, not inside the tick: a dialog opened by the
+            // answer gets its own tick (Mono does not tick a timer again while it ticks).
+            form.BeginInvoke((Action)(() => antwort(form, text)));
         }
 
         /// <summary>Title and text of a message box, or null for another form.</summary>
