@@ -1399,13 +1399,15 @@ namespace TelReTrans
 
 			try
 			{
-				HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-
+				// The response is closed, or after two checks the connections to the server run out.
+				using (HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse())
+				{
 				//= 20.03.26 (version 1.1.6.0)
 				if (httpWebResponse.LastModified.Date > new DateTime(2026, 03, 20))
 					return true;			
 
 				return false;
+				}
 			}
 			catch (Exception)
 			{

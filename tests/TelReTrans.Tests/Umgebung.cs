@@ -82,12 +82,20 @@ namespace TelReTrans.Tests
             File.WriteAllText(ordner + name + ".001", inhalt);
         }
 
-        /// <summary>Starts the main window for the standard user as the program does.</summary>
-        public static TelReTransMain Starten()
+        /// <summary>Starts the main window for the standard user as the program does; a message
+        /// box on the way is answered No and noted in meldungen.</summary>
+        public static TelReTransMain Starten(List<string> meldungen = null)
         {
             TelReTransMain main = new TelReTransMain();
-            using (new Bediener((form, text) => { if (form is BenutzerWahl) Bediener.Klick(form, "btnOk"); }))
+            using (var bediener = new Bediener((form, text) =>
+            {
+                if (form is BenutzerWahl) Bediener.Klick(form, "btnOk");
+                else form.DialogResult = DialogResult.No;
+            }))
+            {
                 main.Show();
+                if (meldungen != null) meldungen.AddRange(bediener.Meldungen);
+            }
             return main;
         }
 
