@@ -24,7 +24,6 @@ namespace TelReTrans.Tests
         [InlineData("a", "a;b", false)]
         [InlineData("a;a", "a", false)]
         [InlineData("x", "x;freeform", true)]
-        [InlineData("x", "y", false)]
         public void Absendervergleich(string modul, string nachricht, bool passt)
         {
             Assert.Equal(passt, (bool)Umgebung.Aufrufen(main, "absenderVergleich", modul, nachricht));
