@@ -55,7 +55,7 @@ namespace TelReTrans.Tests
 
         public static void Klick(object form, string knopf)
         {
-            object element = form.GetType().GetField(knopf, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            object element = Feld<object>(form, knopf);
             if (element is ToolStripItem) ((ToolStripItem)element).PerformClick();
             else ((Button)element).PerformClick();
         }
