@@ -225,6 +225,9 @@ namespace TelReTrans
         /// </summary>
         private void TreeViewFuellen()
         {
+            // The folder shown keeps its node: selectedNode follows its name into the new order.
+            TreeNodeCollection knoten = this.tvOrdner.Nodes[0].Nodes;
+            string gewaehlterOrdner = this.selectedNode < knoten.Count ? knoten[this.selectedNode].Text.Substring(0, knoten[this.selectedNode].Text.IndexOf(" (")) : null;
             this.tvOrdner.Nodes[0].Nodes.Clear();
             this.tvOrdner.Nodes[0].Text = this.AngemeldeterBenutzer.Name;
 
@@ -239,6 +242,12 @@ namespace TelReTrans
                 // Without a Posteingang folder, the index keeps its previous value.
                 if (ordnerName.Equals("Posteingang"))
                     this.indexPosteingangKnoten = i;
+
+                if (ordnerName.Equals(gewaehlterOrdner))
+                {
+                    this.selectedNode = i;
+                    this.tvOrdner.SelectedNode = knoten[i];
+                }
             }
 
             this.tvOrdner.ExpandAll();
@@ -298,8 +307,9 @@ namespace TelReTrans
                 }
 
                 this.lvNachrichten.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
-                this.tsslOrdnerName.Text = "Momentaner Ordner: " + ordner;
             }
+
+            this.tsslOrdnerName.Text = "Momentaner Ordner: " + ordner;
         }
 
         /// <summary>
@@ -453,6 +463,7 @@ namespace TelReTrans
             }//if anzahl dateien > 0
 
             this.TreeViewFuellen();
+            this.setProgrammstartKnoten();
             this.ListViewFuellen("Posteingang");
             this.tsmiFuellen();
 
@@ -682,6 +693,8 @@ namespace TelReTrans
 
                         Directory.Move(Ini.benutzerPfade + AngemeldeterBenutzer.Name + Ini.getBackslash() + alterOrdnerName, Ini.benutzerPfade + AngemeldeterBenutzer.Name + Ini.getBackslash() + neuerOrdnerName);
                         this.TreeViewFuellen();
+                        this.setProgrammstartKnoten();
+                        this.ListViewFuellen("Posteingang");
                         this.tsmiFuellen();
                     }
                     else
@@ -712,6 +725,9 @@ namespace TelReTrans
                     auswahl.Remove();
                     // Deletion is recursive and removes every message in the folder.
                     Directory.Delete(Ini.benutzerPfade + AngemeldeterBenutzer.Name + Ini.getBackslash() + aktuellerOrdner, true);
+                    this.TreeViewFuellen();
+                    this.setProgrammstartKnoten();
+                    this.ListViewFuellen("Posteingang");
                     this.tsmiFuellen();
                 }
             }// if posteingang etc
@@ -911,6 +927,7 @@ namespace TelReTrans
                         }//for
 
                         this.TreeViewFuellen();
+                        this.setProgrammstartKnoten();
                         this.ListViewFuellen("Posteingang");
                         this.tsmiFuellen();
 
@@ -1301,7 +1318,10 @@ namespace TelReTrans
             VerarbeitungsModulAnsicht modulAnsicht = new VerarbeitungsModulAnsicht(this.AngemeldeterBenutzer);
 
             if (DialogResult.OK == modulAnsicht.ShowDialog())
+            {
                 this.TreeViewFuellen();
+                this.tsmiFuellen();
+            }
         }
 
         private void tsbtnSchließen_Click(object sender, EventArgs e)
