@@ -14,7 +14,7 @@ namespace TelReTrans.Tests
 
         public HauptfensterTests()
         {
-            umgebung.NutzerAnlegen("hans");
+            umgebung.NutzerAnlegen("hans", "erika");
             Umgebung.Nachricht(umgebung.Ordner("hans", "Posteingang/"), "00000001", "G=Max;S=Lieferant;", "ORDERS 4711", "UNB+1'UNH+2'UNT+3'");
             Umgebung.Nachricht(umgebung.Ordner("hans", "Posteingang/"), "00000002", "G=Erika;", "INVOIC 815", "UNB+9'");
             main = Umgebung.Starten();
@@ -36,6 +36,13 @@ namespace TelReTrans.Tests
         {
             TreeNode knoten = Bediener.Feld<TreeView>(main, "tvOrdner").Nodes[0].Nodes.Cast<TreeNode>().Single(k => k.Text.StartsWith(ordner + " ("));
             Umgebung.Aufrufen(main, "tvOrdner_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(knoten, MouseButtons.Left, 1, 0, 0));
+        }
+
+        /// <summary>The list, the status bar and the tree's selection name the same folder.</summary>
+        private void Zeigt(string ordner)
+        {
+            Assert.Equal("Momentaner Ordner: " + ordner, Bediener.Feld<ToolStripStatusLabel>(main, "tsslOrdnerName").Text);
+            Assert.StartsWith(ordner + " (", Bediener.Feld<TreeView>(main, "tvOrdner").SelectedNode.Text);
         }
 
         [Fact]
@@ -99,6 +106,7 @@ namespace TelReTrans.Tests
                 Bediener.Klick(main, "tsmiOrdnerBearbeiten");
                 Assert.True(Directory.Exists(umgebung.Ordner("hans", "Ablage")));
                 Assert.Contains("Ablage (0)", Umgebung.Knoten(main));
+                Zeigt("Posteingang");
 
                 OrdnerWaehlen("Posteingang");
                 Bediener.Klick(main, "tsmiOrdnerBearbeiten");
@@ -108,8 +116,62 @@ namespace TelReTrans.Tests
                 Bediener.Klick(main, "tsmiOrdnerLoeschen");
                 Application.DoEvents();
                 Assert.False(Directory.Exists(umgebung.Ordner("hans", "Ablage")));
+                Zeigt("Posteingang");
                 Assert.Equal(4, dialog);
             }
+        }
+
+        [Fact]
+        public void Nachrichtenbefehle_nehmen_nach_Abruf_und_neuem_Ordner_den_gezeigten_Ordner()
+        {
+            File.WriteAllText(umgebung.Uafi + "benutzer.txt", "hans\tpw-hans\tG=hans;\n");
+            Umgebung.Nachricht(umgebung.Uafi + "mailbox/hans/", "00000003", "G=Max;", "ORDERS 3", "UNB+3'");
+            Umgebung.Nachricht(umgebung.Ordner("hans", "Modulkonflikt/"), "00000004", "G=Max;", "ORDERS 4", "UNB+4'");
+            using (var bediener = new Bediener((form, text) =>
+            {
+                if (form is TelReTransOrdnerBearbeiten)
+                {
+                    ((TelReTransOrdnerBearbeiten)form).setTbOrdnerName("Archiv");
+                    Bediener.Klick(form, "btnOk");
+                }
+                else if (text != null) form.DialogResult = text.Contains("?") ? DialogResult.Yes : DialogResult.OK;
+            }))
+            {
+                OrdnerWaehlen("Modulkonflikt");
+                Bediener.Klick(main, "tsbtnDatenAbrufen");
+                Zeigt("Posteingang");
+                Auswaehlen("00000003.hdr");
+                Bediener.Klick(main, "tsmiNachrichtAnzeigen");
+                Assert.Equal(new[] { "UNB+3", "" }, Bediener.Feld<ListBox>(Application.OpenForms.OfType<EdifactAnsicht>().Single(), "lbEdifactInhalt").Items.Cast<string>());
+
+                // The folder listed last moves when a new folder takes a place before it.
+                string gezeigt = Umgebung.Knoten(main).Last().Split(' ')[0];
+                OrdnerWaehlen(gezeigt);
+                Bediener.Klick(main, "tsmiOrdnerAnlegen");
+                Zeigt(gezeigt);
+                string datei = liste.Items[0].SubItems[4].Text;
+                Auswaehlen(datei);
+                Bediener.Klick(main, "tsmiNachrichtLoeschen");
+                Application.DoEvents();
+                Assert.False(File.Exists(umgebung.Ordner("hans", gezeigt + "/" + datei)));
+                Assert.Equal(3, Directory.GetFiles(umgebung.Ordner("hans"), "*.hdr", SearchOption.AllDirectories).Length);
+            }
+        }
+
+        [Fact]
+        public void Benutzerwahl_im_Hauptfenster_zeigt_den_anderen_Benutzer()
+        {
+            Umgebung.Nachricht(umgebung.Ordner("erika", "Posteingang/"), "00000009", "G=Max;", "DESADV 9", "UNB'");
+            using (new Bediener((form, text) =>
+            {
+                Bediener.Feld<ComboBox>(form, "cbBenutzerListe").SelectedItem = "erika";
+                Bediener.Klick(form, "btnOk");
+            }))
+                Bediener.Klick(main, "benutzerwahlToolStripMenuItem");
+            Assert.Equal("erika", Bediener.Feld<TreeView>(main, "tvOrdner").Nodes[0].Text);
+            Assert.Equal("Angemeldeter Benutzer: erika", Bediener.Feld<ToolStripStatusLabel>(main, "tsslBenutzerName").Text);
+            Assert.Equal("DESADV 9", liste.Items.Cast<ListViewItem>().Single().Text);
+            Assert.True(main.Visible);
         }
 
         [Fact]

@@ -85,6 +85,7 @@ namespace TelReTrans.Tests
             Assert.Equal("geändert", modul.modulBeschreibung);
             Assert.Equal(new[] { "Wert:ORD", "Zähler:1" }, modul.listKriterium.Select(k => k.kriterium + ":" + (k.wert ?? k.zaehlerLaenge.ToString())));
             Assert.True(Directory.Exists(umgebung.Ordner("hans", "Lieferant")));
+            Assert.Contains("Lieferant (0)", Bediener.Feld<ToolStripMenuItem>(main, "tsmiNachrichtVerschieben").DropDownItems.Cast<ToolStripItem>().Select(e => e.Text));
         }
 
         [Fact]
