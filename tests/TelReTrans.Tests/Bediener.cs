@@ -30,7 +30,8 @@ namespace TelReTrans.Tests
         private void Nachsehen()
         {
             // Only the form opened last is in front: a dialog is answered once those it opened
-            // have closed.
+            // have closed. A form shown again (a folder dialog is) is answered again.
+            gesehen.RemoveWhere(f => !f.Visible);
             Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
             if (form == null || !gesehen.Add(form)) return;
             string text = MeldungsText(form);
