@@ -49,6 +49,12 @@ namespace TelReTrans.Tests
             return form.Text + ": " + feld.GetValue(form);
         }
 
+        /// <summary>Message boxes: Yes to a question, OK to the rest; other forms are left alone.</summary>
+        public static void Bestaetigen(Form form, string text)
+        {
+            if (text != null) form.DialogResult = text.Contains("?") ? DialogResult.Yes : DialogResult.OK;
+        }
+
         public static T Feld<T>(object objekt, string name)
         {
             return (T)objekt.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objekt);

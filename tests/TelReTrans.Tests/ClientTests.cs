@@ -17,12 +17,6 @@ namespace TelReTrans.Tests
             umgebung.Dispose();
         }
 
-        /// <summary>Message boxes: Yes to a question, OK to the rest.</summary>
-        private static void Bestaetigen(Form form, string text)
-        {
-            form.DialogResult = text.Contains("?") ? DialogResult.Yes : DialogResult.OK;
-        }
-
         [Fact]
         public void Erster_Benutzer_wird_beim_Client_registriert_und_mit_Ordnern_und_Modulen_angelegt()
         {
@@ -38,7 +32,7 @@ namespace TelReTrans.Tests
                 else if (form is BenutzerWahl)
                     Bediener.Klick(form, "btnOk");
                 else
-                    Bestaetigen(form, text);
+                    Bediener.Bestaetigen(form, text);
             }))
             using (var wahl = new BenutzerWahl())
             {
@@ -63,7 +57,7 @@ namespace TelReTrans.Tests
             Umgebung.Nachricht(umgebung.Uafi + "mailbox/hans/", "00000001", "G=Max;", "ORDERS 1", "UNB'");
             TelReTransMain main = Umgebung.Starten();
 
-            using (var bediener = new Bediener(Bestaetigen))
+            using (var bediener = new Bediener(Bediener.Bestaetigen))
             {
                 Bediener.Klick(main, "tsbtnDatenAbrufen");
                 Assert.Equal(new[] { "00000001.001", "00000001.hdr" }, Directory.GetFiles(umgebung.Ordner("hans", "Posteingang")).Select(Path.GetFileName).OrderBy(n => n));
@@ -80,7 +74,7 @@ namespace TelReTrans.Tests
         public void Verbindungstest_meldet_Erfolg_und_ein_falsches_Passwort_als_Fehler()
         {
             File.WriteAllText(umgebung.Uafi + "benutzer.txt", "hans\tgeheim\tG=hans;\n");
-            using (var bediener = new Bediener(Bestaetigen))
+            using (var bediener = new Bediener(Bediener.Bestaetigen))
             {
                 foreach (string passwort in new[] { "geheim", "falsch" })
                     using (var einstellungen = new TelReTransEinstellungen(new Benutzer("hans", "G=hans;", passwort)))

@@ -104,7 +104,7 @@ namespace TelReTrans.Tests
             using (var wahl = new BenutzerWahl())
             {
                 wahl.Show();
-                using (var bediener = new Bediener((form, text) => form.DialogResult = text.Contains("?") ? DialogResult.Yes : DialogResult.OK))
+                using (var bediener = new Bediener(Bediener.Bestaetigen))
                 {
                     Bediener.Feld<ComboBox>(wahl, "cbBenutzerListe").SelectedItem = "erika";
                     Bediener.Klick(wahl, "btnBenutzerDelete");

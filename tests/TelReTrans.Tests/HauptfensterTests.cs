@@ -134,7 +134,7 @@ namespace TelReTrans.Tests
                     ((TelReTransOrdnerBearbeiten)form).setTbOrdnerName("Archiv");
                     Bediener.Klick(form, "btnOk");
                 }
-                else if (text != null) form.DialogResult = text.Contains("?") ? DialogResult.Yes : DialogResult.OK;
+                else Bediener.Bestaetigen(form, text);
             }))
             {
                 OrdnerWaehlen("Modulkonflikt");
