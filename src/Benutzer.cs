@@ -33,10 +33,8 @@ namespace TelReTrans
 
                 // serialize
                 XmlSerializer serializer = new XmlSerializer(typeof(List<Benutzer>));
-                FileStream fs = new FileStream(ini.benutzerPfade + "TelReTransNutzer.xml", FileMode.Create);
-                serializer.Serialize(fs, nutzerListe);
-
-                fs.Close();
+                using (FileStream fs = new FileStream(ini.benutzerPfade + "TelReTransNutzer.xml", FileMode.Create))
+                    serializer.Serialize(fs, nutzerListe);
             }
         }
 
@@ -47,11 +45,11 @@ namespace TelReTrans
             {
                 // deserialize
                 XmlSerializer serializer = new XmlSerializer(typeof(List<Benutzer>));
-                StreamReader fs = new StreamReader(ini.benutzerPfade + "\\TelReTransNutzer.xml");
-
-                List<Benutzer> nutzerListe = (List<Benutzer>)serializer.Deserialize(fs);
-                fs.Close();
-                return nutzerListe;
+                using (StreamReader fs = new StreamReader(ini.benutzerPfade + "\\TelReTransNutzer.xml"))
+                {
+                    List<Benutzer> nutzerListe = (List<Benutzer>)serializer.Deserialize(fs);
+                    return nutzerListe;
+                }
             }
             else
                 return new List<Benutzer>();

@@ -135,8 +135,11 @@ namespace TelReTrans
 
         private void btn_NeuRegistrieren_Click(object sender, EventArgs e)
         {
+            // The button's own DialogResult would close the dialog also when the input is refused.
+            this.DialogResult = DialogResult.None;
             eingabePruefen();
-            this.DialogResult = DialogResult.Retry;
+            if (this.DialogResult == DialogResult.OK)
+                this.DialogResult = DialogResult.Retry;
         }
 
         // Eingabe pruefen

@@ -48,7 +48,8 @@ namespace TelReTrans
             {
                 if (DialogResult.OK == MessageBox.Show("Bitte legen Sie einen neuen Benutzer an!" + Environment.NewLine + Environment.NewLine + "HINWEIS: Ihre X.400 Adresse und das dazugehörige Password werden in dem Benutzer hinterlegt. Diese Daten benötigt Tel-Re-Trans um Ihre EDIFACT Nachrichten korrekt abzurufen!", "Kein Benutzer vorhanden!", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk))
                 {
-                    btnBenutzerAdd.PerformClick();
+                    // Called directly: before the form is shown, PerformClick does nothing.
+                    btnBenutzerAdd_Click(btnBenutzerAdd, EventArgs.Empty);
                 }
                 else
                 {
@@ -249,11 +250,14 @@ namespace TelReTrans
                     MessageBox.Show("Der Vorgang wurde aufgrund eines Fehler abgebrochen!" + Environment.NewLine + Environment.NewLine + ex.Message.ToString(), "Vorgang abgebrochen!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
+                finally
+                {
+                    // The command files hold the password, so they go also when the process did
+                    // not start.
+                    File.Delete(erneuteRegistrierungDateiPfad);
+                    File.Delete(erneuteRegistrierungAusfuehrenPfad);
+                }
                 MessageBox.Show("Der Benutzer " + benutzerName + " wurde erfolgreich in UA-FI registriert! Sie können ihn nun wie gewohnt nutzen!", "Nutzer neu registriert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                // Reached only when the process started. After an exception the command files stay
-                // on disk until the next run overwrites them.
-                File.Delete(erneuteRegistrierungDateiPfad);
-                File.Delete(erneuteRegistrierungAusfuehrenPfad);
             }
         }
         /// <summary>
@@ -296,9 +300,9 @@ namespace TelReTrans
                     string benutzerEntfernenAusfuehrenPfad = Ini.benutzerEntfernenAusfuehrenDatei;
                     // Address and password are not used in "entfernen" mode, so empty strings are
                     // passed.
-                    benutzerVerwalten(benutzerEntfernenDateiPfad, benutzerEntfernenAusfuehrenPfad, benutzerEntfernenInhalt, benutzerEntfernenAusfuehrungsInhalt, benutzerName, "", "", "entfernen");
-                    //Benutzer Verzeichnis löschen beim entfernen des Benutzers
-                    Directory.Delete(Ini.benutzerPfade + benutzerName, true);
+                    //Benutzer Verzeichnis löschen beim entfernen des Benutzers, nur wenn er entfernt wurde
+                    if (benutzerVerwalten(benutzerEntfernenDateiPfad, benutzerEntfernenAusfuehrenPfad, benutzerEntfernenInhalt, benutzerEntfernenAusfuehrungsInhalt, benutzerName, "", "", "entfernen"))
+                        Directory.Delete(Ini.benutzerPfade + benutzerName, true);
                     //Step 3: Benutzer neu laden
                     BenutzerLaden();
                 }
@@ -325,7 +329,8 @@ namespace TelReTrans
         /// <param name="x400Password">Passwort des Benutzers, welcher im UA-FI registriert ist</param>
         /// <param name="x400Adresse">Die x400 Adresse des Benutzers, welche bei dem kommunikationspartner hinterlegt sein muss</param>
         /// <param name="modus">Bestimmt den verlauf der Funktion, mittels einer if-else-if Abfrage</param>
-        private void benutzerVerwalten(string befehlDatei, string ausfuehrenDatei,string befehl, string ausfuehrenBefehl, string benutzerName , string x400Password, string x400Adresse,string modus)
+        /// <returns>false, wenn der Prozess nicht gestartet werden konnte</returns>
+        private bool benutzerVerwalten(string befehlDatei, string ausfuehrenDatei,string befehl, string ausfuehrenBefehl, string benutzerName , string x400Password, string x400Adresse,string modus)
         {
             // Both files are written completely before the process starts, since the runner refers
             // to the command file. Existing files are overwritten.
@@ -352,13 +357,17 @@ namespace TelReTrans
             }
             catch (Exception)
             {
-                // Returns before the temporary files are deleted and before the stored list is
-                // touched, so nothing is saved for this action.
+                // Returns before the stored list is touched, so nothing is saved for this action.
                 MessageBox.Show("Der Vorgang wurde abgebrochen!", "Vorgang abgebrochen!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return;
+                return false;
             }
-            File.Delete(befehlDatei);
-            File.Delete(ausfuehrenDatei);
+            finally
+            {
+                // The command file may hold the password, so it goes also when the process did
+                // not start.
+                File.Delete(befehlDatei);
+                File.Delete(ausfuehrenDatei);
+            }
             // Works on a fresh copy from storage, not on the field. The field is refreshed
             // separately through BenutzerLaden.
             List<Benutzer> BenutzerListe = Benutzer.benutzerDeserialisieren(); 
@@ -423,6 +432,7 @@ namespace TelReTrans
             }
             // Only repaints the form. The combo is reloaded by the callers.
             Update();
+            return true;
         }
         /// <summary>
         /// Diese Funktion entfernt bei allen vorhandenen Benutzern die Eigenschaft des Standartbenutzers.

@@ -21,7 +21,7 @@ namespace TelReTrans
             {
                 TelReTransMain.remoteSteuerung(commandLineArgs);
             }
-            Application.Run(new TelReTransMain());
+            Application.Run(TelReTransMain);
         }
     }
 }

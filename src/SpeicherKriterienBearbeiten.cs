@@ -174,7 +174,7 @@ namespace TelReTrans
 
         public void setCbKriterium(string text)
         {
-            cbKriterium.SelectedText = text;
+            cbKriterium.SelectedIndex = cbKriterium.Items.IndexOf(text);
         }
 
         public void setTbBetreffTextStart(string start)
@@ -264,9 +264,16 @@ namespace TelReTrans
         {
             if (modus.Equals("betreff"))
             {
-                // Convert.ToInt32 throws on empty, non-numeric or too large input. The start
-                // position counts from 1, as the label says.
-                neuesSpeicherKriterium = new Speicherkriterium(cbKriterium.Text, Convert.ToInt32(tbBetreffTextStart.Text), Convert.ToInt32(tbBetreffTextLaenge.Text));
+                // Empty, non-numeric or too large input keeps the dialog open. The start position
+                // counts from 1, as the label says.
+                int start, laenge;
+                if (!int.TryParse(tbBetreffTextStart.Text, out start) || !int.TryParse(tbBetreffTextLaenge.Text, out laenge))
+                {
+                    MessageBox.Show("Bitte geben Sie Startposition und Länge als Zahlen an!", "Ungültige Eingabe", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.DialogResult = DialogResult.None;
+                    return;
+                }
+                neuesSpeicherKriterium = new Speicherkriterium(cbKriterium.Text, start, laenge);
             }
             else if (modus.Equals("datum"))
             {

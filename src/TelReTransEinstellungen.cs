@@ -207,13 +207,14 @@ namespace TelReTrans
 
         /// <summary>
         /// Order matters: the command files must exist before the batch runs, and
-        /// Verbindung.verbindungTesten is called only after the batch has exited.
+        /// Verbindung.verbindungTesten is called only after the batch has exited, and only when it
+        /// could be started.
         /// </summary>
         private void x400boxVerbindungTesten()
         {
             this.verbindungsTestDatenAnlegen();
-            this.verbindungsTestDurchführen();
-            Verbindung.verbindungTesten(Ini);
+            if (this.verbindungsTestDurchführen())
+                Verbindung.verbindungTesten(Ini);
         }
 
         private void verbindungsTestDatenAnlegen()
@@ -249,7 +250,7 @@ namespace TelReTrans
             sw.Close();
         }
 
-        private void verbindungsTestDurchführen()
+        private bool verbindungsTestDurchführen()
         {
             //die verbindungstest.bat wird ausgeführt
             Process process = new Process();
@@ -262,7 +263,7 @@ namespace TelReTrans
             try
             {
                 // WaitForExit blocks the UI thread until the batch ends. If starting fails, the
-                // method returns early and both files stay on disk.
+                // method returns false; the files with the password are deleted either way.
                 process.Start();
                 //Wenn die BAT fertig ist
                 process.WaitForExit();
@@ -272,11 +273,15 @@ namespace TelReTrans
             catch (Exception)
             {
                 MessageBox.Show("Der Verbindungstest wurde abgebrochen!", "Test abgebrochen!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return;
+                return false;
             }
-            //Nach ausführen, werden die Dateien wieder gelöscht
-            System.IO.File.Delete(Ini.verbindungTestenBefehlDatei);
-            System.IO.File.Delete(Ini.verbindungTestenAusfuehrenDatei);
+            finally
+            {
+                //Nach ausführen, werden die Dateien wieder gelöscht
+                System.IO.File.Delete(Ini.verbindungTestenBefehlDatei);
+                System.IO.File.Delete(Ini.verbindungTestenAusfuehrenDatei);
+            }
+            return true;
         }
 
         /// <summary>

@@ -180,8 +180,9 @@ namespace TelReTrans
                 {
                     String uafiPfad="";
                     // The file is created at once, so every exit path below must close this writer
-                    // before File.Delete, or the delete fails on the open handle.
-                    StreamWriter iniWriter = new StreamWriter(Application.StartupPath + @"\System\TelReTrans.ini");
+                    // before File.Delete, or the delete fails on the open handle. It is written in
+                    // the ANSI code page that the profile API reads it in.
+                    StreamWriter iniWriter = new StreamWriter(Application.StartupPath + @"\System\TelReTrans.ini", false, Encoding.Default);
                     iniWriter.WriteLine("[Pfade]");
                     FolderBrowserDialog wahlBrowser = new FolderBrowserDialog();
                     wahlBrowser.Description =

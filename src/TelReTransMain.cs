@@ -271,11 +271,10 @@ namespace TelReTrans
 
             if (hdrArray.Length > 0)
             {
-                string betreff = "";
-                string absender = "";
-
                 for (int i = 0; i < hdrArray.Length; i++)
                 {
+                    string betreff = "";
+                    string absender = "";
                     string[] hdrFile = this.readHdr(hdrArray[i]);
 
                     for (int j = 0; j < hdrFile.Length; j++)
@@ -286,7 +285,9 @@ namespace TelReTrans
                             // SUBJECT = "ORDERS 1" gives "ORDERS 1".
                             string[] teilStr = hdrFile[j].Split('"');
                             betreff = teilStr[1];
-                            break;
+                            // Reading stops once both values are known, in either order.
+                            if (absender != "")
+                                break;
                         }
 
                         if (hdrFile[j].StartsWith("P2_ORIGINATOR"))
@@ -349,7 +350,7 @@ namespace TelReTrans
                 }
                 catch (Exception e)
                 {
-                    MessageBox.Show("Der Abholvorgang wurde abgebrochen!", "Vorgang abgebrochen!" + Environment.NewLine + e.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("Der Abholvorgang wurde abgebrochen!" + Environment.NewLine + e.Message, "Vorgang abgebrochen!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
@@ -368,15 +369,17 @@ namespace TelReTrans
                     if(enum_StartModus == Enum_StartModus.NormalerProgrammStart)
                         Verbindung.abholVorgangPruefen(Ini);
                 }//else abholDatenverschieben false                
+
+                // Datenabgeholt.rsp is the response file named on the command line written in
+                // abrufDatenErzeugen; both logs are written only when the client ran. The stamp
+                // joins year, month, day, hour, minute and millisecond without padding or
+                // separators, and seconds are not part of it.
+                File.Copy(Ini.uafiPfad + @"Datenabgeholt.rsp", Ini.logPfad + "UafiAbruf_" + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Millisecond.ToString() + ".log");
+                this.schreibeAbrufLogDatei(iAnzahlDaten, Enum_LogModus.Abrufen);
             }
 
             File.Delete(Ini.abholenBefehlDatei);
             File.Delete(Ini.abholenAusfuehrenDatei);
-            // Datenabgeholt.rsp is the response file named on the command line written in
-            // abrufDatenErzeugen. The stamp joins year, month, day, hour, minute and millisecond
-            // without padding or separators, and seconds are not part of it.
-            File.Copy(Ini.uafiPfad + @"Datenabgeholt.rsp", Ini.logPfad + "UafiAbruf_" + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Millisecond.ToString() + ".log");
-            this.schreibeAbrufLogDatei(iAnzahlDaten, Enum_LogModus.Abrufen);
         }//edifactAbrufen
 
         /// <summary>
@@ -840,6 +843,7 @@ namespace TelReTrans
         /// </summary>
         private void tsbtnDatenVerarbeiten_Click(object sender, EventArgs e)
         {
+            TelReTransFortschritt Fortschritt = null;
             try
             {
                 string momentanerBenutzerPfad = Ini.benutzerPfade + this.AngemeldeterBenutzer.Name + @"\";
@@ -855,7 +859,7 @@ namespace TelReTrans
 
                     if (posteingangHdrArray.Length > 0)
                     {
-                        TelReTransFortschritt Fortschritt = new TelReTransFortschritt(posteingangHdrArray.Length, "EDIFACT Daten werden verarbeitet!");
+                        Fortschritt = new TelReTransFortschritt(posteingangHdrArray.Length, "EDIFACT Daten werden verarbeitet!");
                         Fortschritt.Show();
 
                         // Rows of module name and count, grown one row at a time for the
@@ -896,7 +900,7 @@ namespace TelReTrans
                                     if (obar_AnbieterAnzahlDateien[counter, 0].Equals(modulTrefferListe[0].modulName))
                                     {
                                         int iAnzahl = (int)obar_AnbieterAnzahlDateien[counter, 1];
-                                        iAnzahl = iAnzahl + 1;
+                                        iAnzahl = iAnzahl + edifactDateien.Count;
                                         obar_AnbieterAnzahlDateien[counter, 1] = iAnzahl;
 
                                         bModulnameVorhanden = true;
@@ -951,6 +955,9 @@ namespace TelReTrans
             }
             catch (Exception ex)
             {
+                // The progress window does not stay open after a failed run.
+                if (Fortschritt != null)
+                    Fortschritt.Dispose();
                 MessageBox.Show("OnClick Message: " + ex.Message + Environment.NewLine + "StackTrace: " + ex.StackTrace + Environment.NewLine + "Source: " + ex.Source);
             }
 
@@ -1395,7 +1402,7 @@ namespace TelReTrans
 				if (MessageBox.Show("Es ist eine neuere Version von Tel-Re-Trans verfügbar. Möchten Sie diese nun herunterladen?", "Tel-Re-Trans",
 					MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
-					Process.Start("explorer.exe", "http://www.vendor.example/downloads/TelReTrans/TRT-Setup.exe");
+					Process.Start("explorer.exe", "https://www.vendor.example/downloads/TelReTrans/TRT-Setup.exe");
 				}
 			}
 			else if (!bo_AutoSuche)

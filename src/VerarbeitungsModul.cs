@@ -105,9 +105,8 @@ namespace TelReTrans
                 TelReTransIni tri = new TelReTransIni();
 
                 XmlSerializer ser = new XmlSerializer(typeof(List<VerarbeitungsModul>));
-                FileStream fStr = new FileStream(tri.benutzerPfade + benutzer.Name + "\\TelReTransVM.xml", FileMode.Create);
-                ser.Serialize(fStr, modulListe);
-                fStr.Close();
+                using (FileStream fStr = new FileStream(tri.benutzerPfade + benutzer.Name + "\\TelReTransVM.xml", FileMode.Create))
+                    ser.Serialize(fStr, modulListe);
             }
         }
 
@@ -125,13 +124,14 @@ namespace TelReTrans
             if (File.Exists(tri.benutzerPfade + benutzer.Name + "\\TelReTransVM.xml"))
             {
                 XmlSerializer ser = new XmlSerializer(typeof(List<VerarbeitungsModul>));
-                StreamReader reader = new StreamReader(tri.benutzerPfade + benutzer.Name + "\\TelReTransVM.xml");
-                // XmlSerializer needs the public parameterless constructors and public settable
-                // properties of VerarbeitungsModul and Speicherkriterium.
-                List<VerarbeitungsModul> modulListe = (List<VerarbeitungsModul>)ser.Deserialize(reader);
-                reader.Close();
+                using (StreamReader reader = new StreamReader(tri.benutzerPfade + benutzer.Name + "\\TelReTransVM.xml"))
+                {
+                    // XmlSerializer needs the public parameterless constructors and public settable
+                    // properties of VerarbeitungsModul and Speicherkriterium.
+                    List<VerarbeitungsModul> modulListe = (List<VerarbeitungsModul>)ser.Deserialize(reader);
 
-                return modulListe;
+                    return modulListe;
+                }
             }
             return null;
         }

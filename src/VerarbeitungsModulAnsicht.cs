@@ -111,6 +111,7 @@ namespace TelReTrans
             {
                 resetForm();
             }
+            modulAnlegen.Dispose();
         }
 
         private void modulBearbeiten()
@@ -132,6 +133,7 @@ namespace TelReTrans
                 {
                     resetForm();
                 }
+                modulBearbeiten.Dispose();
             }
             else
             {

@@ -7,7 +7,8 @@
  * returned; writing creates file, section or key and replaces an existing value, a null
  * value removes the key and a null key removes the section. A backslash in the path is a
  * folder separator. Strings arrive as UTF-8 (Mono's marshalling of string and
- * StringBuilder).
+ * StringBuilder); UTF-8 is the code page here, so a file that starts with its byte order
+ * mark (Mono's Encoding.Default writes one) is read without it.
  */
 #include <ctype.h>
 #include <stdio.h>
@@ -39,9 +40,10 @@ static void dateiLesen(const char *pfad, Datei *d)
         return;
     while (fgets(puffer, sizeof puffer, f)) {
         size_t n = strcspn(puffer, "\r\n");
+        int bom = d->anzahl == 0 && strncmp(puffer, "\xEF\xBB\xBF", 3) == 0 ? 3 : 0;
         puffer[n] = '\0';
         d->zeilen = realloc(d->zeilen, sizeof(char *) * (d->anzahl + 1));
-        d->zeilen[d->anzahl++] = strdup(puffer);
+        d->zeilen[d->anzahl++] = strdup(puffer + bom);
     }
     fclose(f);
 }

@@ -67,21 +67,36 @@ namespace TelReTrans.Tests
 
                 Bediener.Klick(main, "tsbtnDatenAbrufen");
                 Assert.Equal(new[] { "Abruf erfolgreich!: Es sind keine neuen Nachrichten in Ihrer MailBox X.400 vorhanden!" }, bediener.Meldungen.Skip(1));
+
+                // Without the client nothing runs, so the last response is not logged again.
+                File.Delete(umgebung.Uafi + "uafitc32.exe");
+                Bediener.Klick(main, "tsbtnDatenAbrufen");
+                Assert.StartsWith("UAFI Software nicht gefunden", bediener.Meldungen.Last());
+                Assert.Equal(2, Directory.GetFiles(Umgebung.Programm + "System/Log", "UafiAbruf_*.log").Length);
+                Assert.Equal(2, File.ReadAllLines(Umgebung.Programm + "System/Log/TelReTrans.log").Count(z => z.StartsWith("Abruf Log")));
             }
         }
 
         [Fact]
-        public void Verbindungstest_meldet_Erfolg_und_ein_falsches_Passwort_als_Fehler()
+        public void Verbindungstest_meldet_Erfolg_ein_falsches_Passwort_und_einen_Abbruch_als_Fehler()
         {
             File.WriteAllText(umgebung.Uafi + "benutzer.txt", "hans\tgeheim\tG=hans;\n");
             using (var bediener = new Bediener(Bediener.Bestaetigen))
             {
-                foreach (string passwort in new[] { "geheim", "falsch" })
+                Action<string> testen = passwort =>
+                {
                     using (var einstellungen = new TelReTransEinstellungen(new Benutzer("hans", "G=hans;", passwort)))
                         Umgebung.Aufrufen(einstellungen, "btnVerbindungTest_Click", null, EventArgs.Empty);
-                Assert.Equal(2, bediener.Meldungen.Count);
+                };
+                testen("geheim");
+                testen("falsch");
+                // cmd.exe missing: no older answer is reported, and no file keeps the password.
+                Umgebung.OhneCmd(() => testen("geheim"));
+                Assert.Equal(3, bediener.Meldungen.Count);
                 Assert.StartsWith("Verbindungstest erfolgreich!", bediener.Meldungen[0]);
                 Assert.Contains("fehlgeschlagen!: Die UAFI Software meldet einen Fehler:" + Environment.NewLine + "logon failed", bediener.Meldungen[1]);
+                Assert.StartsWith("Test abgebrochen!", bediener.Meldungen[2]);
+                Assert.Empty(Directory.GetFiles(umgebung.Uafi, "*.cmd"));
             }
         }
     }

@@ -73,14 +73,20 @@ namespace TelReTrans.Tests
             using (var wahl = new BenutzerWahl())
             {
                 wahl.Show();
-                using (new Bediener((form, text) =>
+                using (var bediener = new Bediener((form, text) =>
                 {
                     if (!(form is BenutzerBearbeiten)) form.DialogResult = DialogResult.OK;
-                    else if (dialog++ > 0) Bediener.Klick(form, "btn_NeuRegistrieren");
-                    else
+                    else if (dialog++ == 0)
                     {
                         Bediener.Feld<TextBox>(form, "tbX400Password").Text = "neu";
                         Bediener.Klick(form, "btnOk");
+                    }
+                    else
+                    {
+                        // The third time without a password: refused, the dialog stays open.
+                        if (dialog == 3) Bediener.Feld<TextBox>(form, "tbX400Password").Text = "";
+                        Bediener.Klick(form, "btn_NeuRegistrieren");
+                        if (form.DialogResult == DialogResult.None) Bediener.Klick(form, "btnAbbrechen");
                     }
                 }))
                 {
@@ -91,6 +97,11 @@ namespace TelReTrans.Tests
                     File.WriteAllText(umgebung.Uafi + "benutzer.txt", "");
                     Bediener.Klick(wahl, "btnBenutzerEdit");
                     Assert.Equal("hans\tneu\tG=hans;", File.ReadAllText(umgebung.Uafi + "benutzer.txt").Trim());
+
+                    File.WriteAllText(umgebung.Uafi + "benutzer.txt", "");
+                    Bediener.Klick(wahl, "btnBenutzerEdit");
+                    Assert.StartsWith("Fehlendes Passwort", bediener.Meldungen.Last());
+                    Assert.Equal("", File.ReadAllText(umgebung.Uafi + "benutzer.txt"));
                 }
             }
             Assert.Empty(Directory.GetFiles(umgebung.Uafi, "*.cmd"));
@@ -106,6 +117,14 @@ namespace TelReTrans.Tests
                 wahl.Show();
                 using (var bediener = new Bediener(Bediener.Bestaetigen))
                 {
+                    Bediener.Feld<ComboBox>(wahl, "cbBenutzerListe").SelectedItem = "erika";
+                    // Not removed at the client: folder and entry stay, no command file is left.
+                    Umgebung.OhneCmd(() => Bediener.Klick(wahl, "btnBenutzerDelete"));
+                    Assert.StartsWith("Vorgang abgebrochen!", bediener.Meldungen.Last());
+                    Assert.True(Directory.Exists(umgebung.Ordner("erika")));
+                    Assert.Equal(2, Benutzer.benutzerDeserialisieren().Count);
+                    Assert.Empty(Directory.GetFiles(umgebung.Uafi, "*.cmd"));
+
                     Bediener.Feld<ComboBox>(wahl, "cbBenutzerListe").SelectedItem = "erika";
                     Bediener.Klick(wahl, "btnBenutzerDelete");
                     Assert.Equal("hans\tpw-hans\tG=hans;", File.ReadAllText(umgebung.Uafi + "benutzer.txt").Trim());
@@ -153,14 +172,9 @@ namespace TelReTrans.Tests
         [Fact]
         public void Ordner_und_Adresse_gehen_an_den_Explorer()
         {
-            string protokoll = umgebung.Wurzel + "explorer.txt";
-            File.WriteAllText(umgebung.Wurzel + "explorer.exe", "#!/bin/sh\necho \"$*\" >> '" + protokoll + "'\n");
-            Umgebung.Ausfuehren("chmod", "+x", umgebung.Wurzel + "explorer.exe");
-            string pfad = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", umgebung.Wurzel + ":" + pfad);
-            try
+            umgebung.NutzerAnlegen("hans");
+            string[] uebergeben = umgebung.ImExplorer(3, () =>
             {
-                umgebung.NutzerAnlegen("hans");
                 using (var einstellungen = new TelReTransEinstellungen(new Benutzer("hans", "G=hans;", "pw")))
                 {
                     einstellungen.Show();
@@ -169,15 +183,9 @@ namespace TelReTrans.Tests
                 Bediener.Klick(Umgebung.Starten(), "tsmiLog");
                 using (var wahl = new BenutzerWahl())
                     Umgebung.Aufrufen(wahl, "pbTelReTransLogo_Click", null, EventArgs.Empty);
-                for (int i = 0; i < 100 && (!File.Exists(protokoll) || File.ReadAllLines(protokoll).Length < 3); i++)
-                    System.Threading.Thread.Sleep(100);
-                Assert.Equal(new[] { "http://www.produkt.example/Inhalt_53_M_81_%20Tel-Re-Trans.html", umgebung.Uafi, Umgebung.Programm + "System/Log/" }.OrderBy(z => z),
-                    File.ReadAllLines(protokoll).OrderBy(z => z));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", pfad);
-            }
+            });
+            Assert.Equal(new[] { "http://www.produkt.example/Inhalt_53_M_81_%20Tel-Re-Trans.html", umgebung.Uafi, Umgebung.Programm + "System/Log/" }.OrderBy(z => z),
+                uebergeben.OrderBy(z => z));
         }
     }
 

@@ -76,6 +76,19 @@ namespace TelReTrans.Tests
             var wert = Dialog("Wert", d => d.setTbWert("ABC"));
             Assert.Equal("Wert ABC", wert.kriterium + " " + wert.wert);
             Assert.Null(Dialog("Farbe", d => { }));
+
+            // A start that is no number is refused and the dialog stays open.
+            using (var falsch = new SpeicherKriterienBearbeiten("Betreff"))
+            using (var bediener = new Bediener(Bediener.Bestaetigen))
+            {
+                falsch.Show();
+                falsch.setTbBetreffTextStart("x");
+                falsch.setTbBetreffTextLaenge("4");
+                Bediener.Klick(falsch, "btnSpeichern");
+                Assert.StartsWith("Ungültige Eingabe", Assert.Single(bediener.Meldungen));
+                Assert.Equal(DialogResult.None, falsch.DialogResult);
+                Assert.Null(falsch.neuesSpeicherKriterium);
+            }
         }
 
         [Fact]

@@ -55,6 +55,31 @@ namespace TelReTrans.Tests
             }
         }
 
+        /// <summary>Runs the action with stubs/ off PATH, so cmd.exe cannot be started.</summary>
+        public static void OhneCmd(Action aktion)
+        {
+            string pfad = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", pfad.Replace(Stubs + ":", ""));
+            try { aktion(); }
+            finally { Environment.SetEnvironmentVariable("PATH", pfad); }
+        }
+
+        /// <summary>Runs the action with an explorer.exe ahead on PATH that notes what it is
+        /// handed, and returns those lines once there are as many as expected.</summary>
+        public string[] ImExplorer(int erwartet, Action aktion)
+        {
+            string protokoll = Wurzel + "explorer.txt";
+            File.WriteAllText(Wurzel + "explorer.exe", "#!/bin/sh\necho \"$*\" >> '" + protokoll + "'\n");
+            Ausfuehren("chmod", "+x", Wurzel + "explorer.exe");
+            string pfad = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Wurzel + ":" + pfad);
+            try { aktion(); }
+            finally { Environment.SetEnvironmentVariable("PATH", pfad); }
+            for (int i = 0; i < 100 && (!File.Exists(protokoll) || File.ReadAllLines(protokoll).Length < erwartet); i++)
+                System.Threading.Thread.Sleep(100);
+            return File.ReadAllLines(protokoll);
+        }
+
         public string Ordner(string benutzer, string ordner = "")
         {
             return Daten + "Tel-Re-Trans User/" + benutzer + "/" + ordner;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -37,14 +38,15 @@ namespace TelReTrans.Tests
         public void Pruefung_nennt_nur_eine_Datei_nach_dem_Stichtag_neuer()
         {
             using (var main = new TelReTransMain())
-            using (var bediener = new Bediener((form, text) => form.DialogResult = DialogResult.No))
+            using (var bediener = new Bediener(Bediener.Bestaetigen))
             {
                 ServerStarten("2026-04-01");
-                main.CheckForSoftwareUpdate(false);
+                string[] uebergeben = umgebung.ImExplorer(1, () => main.CheckForSoftwareUpdate(false));
                 ServerStarten("2026-03-01");
                 main.CheckForSoftwareUpdate(false);
                 Assert.Equal(2, bediener.Meldungen.Count);
                 Assert.Contains("neuere Version", bediener.Meldungen[0]);
+                Assert.Equal("https://www.vendor.example/downloads/TelReTrans/TRT-Setup.exe", uebergeben.Single());
                 Assert.Contains("bereits die neuste Version", bediener.Meldungen[1]);
             }
         }
