@@ -108,7 +108,7 @@ namespace TelReTrans
             // 
             // btn_NeuRegistrieren
             // 
-            this.btn_NeuRegistrieren.DialogResult = System.Windows.Forms.DialogResult.Retry;
+            this.btn_NeuRegistrieren.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btn_NeuRegistrieren.Enabled = false;
             this.btn_NeuRegistrieren.Image = global::TelReTrans.Properties.Resources._112_RefreshArrow_Blue_16x16_72;
             this.btn_NeuRegistrieren.Location = new System.Drawing.Point(585, 24);

@@ -135,8 +135,7 @@ namespace TelReTrans
 
         private void btn_NeuRegistrieren_Click(object sender, EventArgs e)
         {
-            // The button's own DialogResult would close the dialog also when the input is refused.
-            this.DialogResult = DialogResult.None;
+            // The dialog closes (with Retry) only when eingabePruefen accepts the input.
             eingabePruefen();
             if (this.DialogResult == DialogResult.OK)
                 this.DialogResult = DialogResult.Retry;

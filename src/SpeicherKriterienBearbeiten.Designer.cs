@@ -59,7 +59,7 @@ namespace TelReTrans
             // 
             // btnSpeichern
             // 
-            this.btnSpeichern.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnSpeichern.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnSpeichern.Image = global::TelReTrans.Properties.Resources.Bestaetigen;
             this.btnSpeichern.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnSpeichern.Location = new System.Drawing.Point(12, 103);

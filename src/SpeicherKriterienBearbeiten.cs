@@ -270,7 +270,6 @@ namespace TelReTrans
                 if (!int.TryParse(tbBetreffTextStart.Text, out start) || !int.TryParse(tbBetreffTextLaenge.Text, out laenge))
                 {
                     MessageBox.Show("Bitte geben Sie Startposition und Länge als Zahlen an!", "Ungültige Eingabe", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.DialogResult = DialogResult.None;
                     return;
                 }
                 neuesSpeicherKriterium = new Speicherkriterium(cbKriterium.Text, start, laenge);
@@ -290,6 +289,8 @@ namespace TelReTrans
             {
                 neuesSpeicherKriterium = new Speicherkriterium(cbKriterium.Text, tbWert.Text);
             }
+            // Set here rather than on the button, so refused input keeps the dialog open.
+            this.DialogResult = DialogResult.OK;
         }
     }
 }
