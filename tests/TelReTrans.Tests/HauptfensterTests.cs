@@ -49,15 +49,15 @@ namespace TelReTrans.Tests
         public void Start_zeigt_Ordner_mit_Anzahl_und_die_Nachrichten_des_Posteingangs()
         {
             Assert.Equal(new[] { "Modulkonflikt (0)", "Posteingang (2)" }, Umgebung.Knoten(main).OrderBy(t => t));
-            var zeilen = liste.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + "|" + i.SubItems[2].Text + "|" + i.SubItems[4].Text).OrderBy(z => z);
-            Assert.Equal(new[] { "INVOIC 815|G=Erika;|00000002.hdr", "ORDERS 4711|G=Max;S=Lieferant;|00000001.hdr" }, zeilen);
+            // Subject, sender and file of each row.
+            System.Func<string[]> zeilen = () => liste.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + "|" + i.SubItems[2].Text + "|" + i.SubItems[4].Text).OrderBy(z => z).ToArray();
+            Assert.Equal(new[] { "INVOIC 815|G=Erika;|00000002.hdr", "ORDERS 4711|G=Max;S=Lieferant;|00000001.hdr" }, zeilen());
 
             // The subject before the sender, and a header with neither: each row shows its own.
             File.WriteAllText(umgebung.Ordner("hans", "Posteingang/00000003.hdr"), "SUBJECT = \"DESADV 3\"\r\nP2_ORIGINATOR = \"G=Ute;\"\r\n");
             File.WriteAllText(umgebung.Ordner("hans", "Posteingang/00000004.hdr"), "BODYPART = \"00000004.001\"\r\n");
             OrdnerWaehlen("Posteingang");
-            zeilen = liste.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + "|" + i.SubItems[2].Text + "|" + i.SubItems[4].Text).OrderBy(z => z);
-            Assert.Equal(new[] { "||00000004.hdr", "DESADV 3|G=Ute;|00000003.hdr", "INVOIC 815|G=Erika;|00000002.hdr", "ORDERS 4711|G=Max;S=Lieferant;|00000001.hdr" }, zeilen);
+            Assert.Equal(new[] { "||00000004.hdr", "DESADV 3|G=Ute;|00000003.hdr", "INVOIC 815|G=Erika;|00000002.hdr", "ORDERS 4711|G=Max;S=Lieferant;|00000001.hdr" }, zeilen());
         }
 
         [Fact]

@@ -55,13 +55,19 @@ namespace TelReTrans.Tests
             }
         }
 
+        /// <summary>Runs the action with PATH made from the current one, then restores it.</summary>
+        private static void MitPath(Func<string, string> neuerPfad, Action aktion)
+        {
+            string pfad = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", neuerPfad(pfad));
+            try { aktion(); }
+            finally { Environment.SetEnvironmentVariable("PATH", pfad); }
+        }
+
         /// <summary>Runs the action with stubs/ off PATH, so cmd.exe cannot be started.</summary>
         public static void OhneCmd(Action aktion)
         {
-            string pfad = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", pfad.Replace(Stubs + ":", ""));
-            try { aktion(); }
-            finally { Environment.SetEnvironmentVariable("PATH", pfad); }
+            MitPath(pfad => pfad.Replace(Stubs + ":", ""), aktion);
         }
 
         /// <summary>Runs the action with an explorer.exe ahead on PATH that notes what it is
@@ -71,10 +77,7 @@ namespace TelReTrans.Tests
             string protokoll = Wurzel + "explorer.txt";
             File.WriteAllText(Wurzel + "explorer.exe", "#!/bin/sh\necho \"$*\" >> '" + protokoll + "'\n");
             Ausfuehren("chmod", "+x", Wurzel + "explorer.exe");
-            string pfad = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", Wurzel + ":" + pfad);
-            try { aktion(); }
-            finally { Environment.SetEnvironmentVariable("PATH", pfad); }
+            MitPath(pfad => Wurzel + ":" + pfad, aktion);
             for (int i = 0; i < 100 && (!File.Exists(protokoll) || File.ReadAllLines(protokoll).Length < erwartet); i++)
                 System.Threading.Thread.Sleep(100);
             return File.ReadAllLines(protokoll);
