@@ -81,7 +81,7 @@ namespace TelReTrans
 
             // A missing section, key or file returns the default "", so callers cannot tell a
             // missing key from an empty one.
-            int i = GetPrivateProfileString(Section, Key, "", rueck, 255, path);
+            GetPrivateProfileString(Section, Key, "", rueck, 255, path);
 
             return rueck.ToString();
         }

@@ -8,8 +8,7 @@ namespace TelReTrans
 {
     public class TelReTransIni
     {
-        private const int backslash = 92;
-        private const int hochkomma = 39;
+        private const char hochkomma = '\'';
         private String willkommensText = "Willkommen im 2. Teil vom Tel-Re-Trans - Setup-Assistenten " + Environment.NewLine +
                                    "Vor dem eigentlichen Start von Tel-Re-Trans bedarf es noch einiger Einstellungen. " + Environment.NewLine +
                                    "Im weiteren Dialog sind "+Environment.NewLine+" - das Verzeichnis der UAFI-Software, "+Environment.NewLine+" - bei der Zusammenarbeit mit BRIMEDOR, das BRIMEDOR-Programmverzeichnis" + Environment.NewLine + " - und Ihre X.400-Zugangsdaten " + Environment.NewLine+"einzugeben." + Environment.NewLine +
@@ -126,7 +125,7 @@ namespace TelReTrans
         /// </returns>
         public char getHochkomma()
         {
-            return (char)TelReTrans.TelReTransIni.hochkomma;
+            return hochkomma;
         }
 
         /// <summary>
@@ -168,10 +167,10 @@ namespace TelReTrans
             }
             if (!iniVorhanden)
             {
-                DialogResult dialogRestult = MessageBox.Show(willkommensText,"Tel-Re-Trans - Setup-Assistenten (Teil 2)", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+                DialogResult dialogResult = MessageBox.Show(willkommensText,"Tel-Re-Trans - Setup-Assistenten (Teil 2)", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                 // Any result other than OK, including closing the box, ends the process before any
                 // file is written.
-                if (!(dialogRestult == DialogResult.OK))
+                if (!(dialogResult == DialogResult.OK))
                 {
                     //sicherstellen ob der OK geklickt wurde sonst Programm beenden
                     Environment.Exit(0);
@@ -223,12 +222,12 @@ namespace TelReTrans
                             "BRIMEDOR Pfad", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         string brimedorProgrammPfad = "";
-                        FolderBrowserDialog telProgrammPfadWahlBox = new FolderBrowserDialog();
-                        telProgrammPfadWahlBox.Description =
+                        FolderBrowserDialog brimedorPfadWahlBox = new FolderBrowserDialog();
+                        brimedorPfadWahlBox.Description =
                             "BRIMEDOR Programmpfad angeben!";
-                        if (DialogResult.OK == telProgrammPfadWahlBox.ShowDialog())
+                        if (DialogResult.OK == brimedorPfadWahlBox.ShowDialog())
                         {
-                            brimedorProgrammPfad = telProgrammPfadWahlBox.SelectedPath + getBackslash();
+                            brimedorProgrammPfad = brimedorPfadWahlBox.SelectedPath + getBackslash();
                             // An invalid BRIMEDOR folder only warns and continues without a BRIMEDOR
                             // key, unlike a cancelled dialog, which ends the program.
                             if (brimedorPfadPruefen(brimedorProgrammPfad))
@@ -325,8 +324,8 @@ namespace TelReTrans
         public void brimedorIniBearbeiten(String brimedorPfad)
         {
             BrimedorIni brimedorProgrammIni = new BrimedorIni(brimedorPfad+@"Ini\BRIMEDOR.ini");
-            String telInstallationsPfad = brimedorProgrammIni.IniReadValue("Pfade","INI");
-            brimedorProgrammIni = new BrimedorIni(telInstallationsPfad+@"BRIMEDOR.ini");
+            String brimedorIniVerzeichnis = brimedorProgrammIni.IniReadValue("Pfade","INI");
+            brimedorProgrammIni = new BrimedorIni(brimedorIniVerzeichnis+@"BRIMEDOR.ini");
             brimedorProgrammIni.IniWriteValue("Pfade","Tel-Re-Trans",Application.StartupPath+@"\");
         }
 
@@ -338,8 +337,8 @@ namespace TelReTrans
         {
             String brimedorProgrammPfad = IniReadValue("Pfade", "BRIMEDOR");
             BrimedorIni brimedorProgrammIni = new BrimedorIni(brimedorProgrammPfad + @"Ini\BRIMEDOR.ini");
-            String telInstallationsPfad = brimedorProgrammIni.IniReadValue("Pfade", "INI");
-            brimedorProgrammIni = new BrimedorIni(telInstallationsPfad + @"BRIMEDOR.ini");
+            String brimedorIniVerzeichnis = brimedorProgrammIni.IniReadValue("Pfade", "INI");
+            brimedorProgrammIni = new BrimedorIni(brimedorIniVerzeichnis + @"BRIMEDOR.ini");
             String elfeVerzeichnis = brimedorProgrammIni.IniReadValue("Pfade","ELFE");
             return elfeVerzeichnis;
         }
@@ -366,7 +365,7 @@ namespace TelReTrans
             // The buffer size and the size argument must match, so the API does not write past the
             // buffer; a missing key yields the default "".
             StringBuilder temp = new StringBuilder(255);
-            int i = GetPrivateProfileString(Section, Key, "", temp, 255, this.path);
+            GetPrivateProfileString(Section, Key, "", temp, 255, this.path);
             return temp.ToString();
         }
 
