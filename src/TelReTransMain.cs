@@ -23,7 +23,7 @@ namespace TelReTrans
         private ContextMenuStrip cmsEdifactDaten;
         private ContextMenuStrip cmsNachrichtenOrdner;
         private TelReTransIni Ini;
-        private BrimedorIni TelIni;
+        private BrimedorIni BrimedorIni;
         private int indexPosteingangKnoten;
         private ListView lvNachrichten;
         private Panel pNachrichten;
@@ -75,7 +75,7 @@ namespace TelReTrans
         {
             this.InitializeComponent();
             this.Ini = new TelReTransIni();
-            this.TelIni = new BrimedorIni();
+            this.BrimedorIni = new BrimedorIni();
             this.enum_StartModus = Enum_StartModus.NormalerProgrammStart;
         }
 
@@ -102,13 +102,13 @@ namespace TelReTrans
 
             // A name match ends the loop and wins over the standard user. The standard user is
             // kept only when no name matches.
-            foreach (Benutzer ber in alleBenutzer)
+            foreach (Benutzer benutzer in alleBenutzer)
             {
-                if (ber.standardUser)
-                    AngemeldeterBenutzer = ber;
-                else if (("-" + ber.Name.ToLower()).Equals(Benutzername.ToLower()))
+                if (benutzer.standardUser)
+                    AngemeldeterBenutzer = benutzer;
+                else if (("-" + benutzer.Name.ToLower()).Equals(Benutzername.ToLower()))
                 {
-                    AngemeldeterBenutzer = ber;
+                    AngemeldeterBenutzer = benutzer;
                     break;
                 }
             }
@@ -165,9 +165,9 @@ namespace TelReTrans
         {
             this.selectedNode = this.indexPosteingangKnoten;
 
-            TreeNode poeingang = this.tvOrdner.Nodes[0].Nodes[indexPosteingangKnoten];
+            TreeNode posteingang = this.tvOrdner.Nodes[0].Nodes[indexPosteingangKnoten];
 
-            this.tvOrdner.SelectedNode = poeingang;
+            this.tvOrdner.SelectedNode = posteingang;
             this.tvOrdner.Select();
         }
 
@@ -176,38 +176,38 @@ namespace TelReTrans
             //wenn nacrhicht ausgewählt ist
             if (lvNachrichten.SelectedItems.Count == 1)
             {
-                TreeNode ziel = tvOrdner.Nodes[0].Nodes[selectedNode];
-                // The source is the folder selected in the tree, despite the variable name.
+                TreeNode quelle = tvOrdner.Nodes[0].Nodes[selectedNode];
+                // The source is the folder selected in the tree.
                 // "Archiv (3)" has '(' at 7, so Substring(0, 6) gives "Archiv".
-                String zielName = ziel.Text.Substring(0, ziel.Text.IndexOf('(') - 1);
+                String quellName = quelle.Text.Substring(0, quelle.Text.IndexOf('(') - 1);
 
                 // The destination comes from the clicked menu entry, whose text carries the same "
                 // (count)" suffix as the tree nodes.
-                String abHdr = sender.ToString().Substring(0, sender.ToString().IndexOf('(') - 1);
+                String zielName = sender.ToString().Substring(0, sender.ToString().IndexOf('(') - 1);
 
                 // Column 4 is the file name, following the item order in ListViewFuellen.
                 String hdrName = lvNachrichten.SelectedItems[0].SubItems[4].Text;
-                String abHdrpfad = Ini.benutzerPfade + AngemeldeterBenutzer.Name + Ini.getBackslash() + zielName + Ini.getBackslash() + hdrName;
-                String pfaddatei = Ini.benutzerPfade + AngemeldeterBenutzer.Name + "\\" + abHdr + Ini.getBackslash();
+                String quellHdrPfad = Ini.benutzerPfade + AngemeldeterBenutzer.Name + Ini.getBackslash() + quellName + Ini.getBackslash() + hdrName;
+                String zielPfad = Ini.benutzerPfade + AngemeldeterBenutzer.Name + "\\" + zielName + Ini.getBackslash();
 
-                List<String> edifacts = edifactAusHdr(abHdrpfad);
+                List<String> edifacts = edifactAusHdr(quellHdrPfad);
 
                 foreach (String ediName in edifacts)
                 {
-                    String ediPfad = Ini.benutzerPfade + AngemeldeterBenutzer.Name + Ini.getBackslash() + zielName + Ini.getBackslash() + ediName;
+                    String ediPfad = Ini.benutzerPfade + AngemeldeterBenutzer.Name + Ini.getBackslash() + quellName + Ini.getBackslash() + ediName;
                     // Body parts move before the header. If a move throws, for instance because
                     // the name already exists in the destination, the header is still in the
                     // source and still lists them.
-                    File.Move(ediPfad, pfaddatei + ediName);
+                    File.Move(ediPfad, zielPfad + ediName);
                 }
 
-                File.Move(abHdrpfad, pfaddatei + hdrName);
+                File.Move(quellHdrPfad, zielPfad + hdrName);
 
                 this.TreeViewFuellen();
-                this.ListViewFuellen(zielName);
+                this.ListViewFuellen(quellName);
                 this.tsmiFuellen();
 
-                MessageBox.Show("Die gewünschte Nachricht wurde erfolgreich in den Ordner \"" + abHdr + "\" verschoben!", "Erfolg", MessageBoxButtons.OK,MessageBoxIcon.Information);               
+                MessageBox.Show("Die gewünschte Nachricht wurde erfolgreich in den Ordner \"" + zielName + "\" verschoben!", "Erfolg", MessageBoxButtons.OK,MessageBoxIcon.Information);               
             }// if befehl ob etwas gewählt ist
             else
             {
@@ -251,7 +251,6 @@ namespace TelReTrans
             }
 
             this.tvOrdner.ExpandAll();
-            hdrArray = null;
 
             for (int j = 0; j < ordnerArray.Length; j++)
             {
@@ -406,34 +405,32 @@ namespace TelReTrans
                     // This takes exactly 12 characters after the last backslash, i.e. an 8.3 name
                     // such as ABCDEFGH.HDR. A shorter file name throws.
                     string hdrName = hdrArray[i].Substring(hdrArray[i].LastIndexOf(Ini.getBackslash()) + 1, 12);
-                    string[] hdrFile = null;
-
-                    hdrFile = this.readHdr(hdrArray[i]);
+                    string[] hdrFile = this.readHdr(hdrArray[i]);
 
                     for (int j = 0; j < hdrFile.Length; j++)
                     {
                         if (hdrFile[j].StartsWith("BODYPART = "))
                         {
-                            string[] teilStr1 = hdrFile[j].Split('"');
-                            string teilStr2 = teilStr1[1];
+                            string[] teilStr = hdrFile[j].Split('"');
+                            string edifactName = teilStr[1];
 
                             // A name that is not a plain file name keeps the copy inside
                             // Posteingang. The header then stays in the client directory, while
                             // body parts already copied stay moved.
-                            if (!istEinfacherDateiName(teilStr2))
+                            if (!istEinfacherDateiName(edifactName))
                             {
                                 bDateiVorhanden = false;
                                 break;
                             }
 
-                            string dateiQuellpfad = dateipfad + teilStr2;
+                            string dateiQuellpfad = dateipfad + edifactName;
 
 
                             // File.Copy without overwrite throws if Posteingang already holds a
                             // file of that name.
-                            File.Copy(dateiQuellpfad, this.Ini.benutzerPfade + this.AngemeldeterBenutzer.Name + @"\Posteingang\" + teilStr2);
+                            File.Copy(dateiQuellpfad, this.Ini.benutzerPfade + this.AngemeldeterBenutzer.Name + @"\Posteingang\" + edifactName);
 
-                            if (File.Exists(this.Ini.benutzerPfade + this.AngemeldeterBenutzer.Name + @"\Posteingang\" + teilStr2))
+                            if (File.Exists(this.Ini.benutzerPfade + this.AngemeldeterBenutzer.Name + @"\Posteingang\" + edifactName))
                                 File.Delete(dateiQuellpfad);
                             else
                             {
@@ -488,11 +485,11 @@ namespace TelReTrans
             {
                 if (hdrFile[j].StartsWith("BODYPART = "))
                 {
-                    string[] teilStr1 = hdrFile[j].Split('"');
-                    string teilStr2 = teilStr1[1];
+                    string[] teilStr = hdrFile[j].Split('"');
+                    string edifactName = teilStr[1];
 
-                    if (istEinfacherDateiName(teilStr2))
-                        edifacts.Add(teilStr2);
+                    if (istEinfacherDateiName(edifactName))
+                        edifacts.Add(edifactName);
                 }
             }
 
@@ -524,8 +521,8 @@ namespace TelReTrans
             {
                 if (hdrFile[j].StartsWith("SUBJECT = "))
                 {
-                    string[] teilStr1 = hdrFile[j].Split('"');
-                    ediBetreff = teilStr1[1];
+                    string[] teilStr = hdrFile[j].Split('"');
+                    ediBetreff = teilStr[1];
                 }
             }
 
@@ -544,8 +541,8 @@ namespace TelReTrans
             {
                 if (hdrFile[j].StartsWith("P2_ORIGINATOR = "))
                 {
-                    string[] teilStr1 = hdrFile[j].Split('"');
-                    absender = teilStr1[1];
+                    string[] teilStr = hdrFile[j].Split('"');
+                    absender = teilStr[1];
                 }
             }
 
@@ -676,11 +673,11 @@ namespace TelReTrans
         private void tsmiOrdnerBearbeiten_Click(object sender, EventArgs e)
         {
             string aktuellerOrdner = tvOrdner.Nodes[0].Nodes[selectedNode].Text.Substring(0, tvOrdner.Nodes[0].Nodes[selectedNode].Text.IndexOf('(') - 1);
-            bool bPruefeObBrimedorOrdner = this.pruefeObModulOrdner(aktuellerOrdner);
+            bool bPruefeObModulOrdner = this.pruefeObModulOrdner(aktuellerOrdner);
 
             // Posteingang, Modulkonflikt and folders named like a module are used by fetch and
             // processing and cannot be renamed here.
-            if (aktuellerOrdner != "Posteingang" && aktuellerOrdner != "Modulkonflikt" && !bPruefeObBrimedorOrdner)
+            if (aktuellerOrdner != "Posteingang" && aktuellerOrdner != "Modulkonflikt" && !bPruefeObModulOrdner)
             {
                 TelReTransOrdnerBearbeiten ordnerBearbeiten = new TelReTransOrdnerBearbeiten();
                 ordnerBearbeiten.setTbOrdnerName(aktuellerOrdner);
@@ -707,7 +704,7 @@ namespace TelReTrans
                     }
                 }
             }//if posteingang Modulkonflikt oder brimedorOrdner = false
-            else if (bPruefeObBrimedorOrdner)
+            else if (bPruefeObModulOrdner)
                 MessageBox.Show("Der Ordner \"" + aktuellerOrdner + "\" kann nicht bearbeitet werden, da er zu einem Verarbeitungsmodul gehört!", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             else
                 MessageBox.Show("Der Ordner \"" + aktuellerOrdner + "\" kann nicht bearbeitet werden, da er für die korrekte Funktionsweise des Programms nötig ist", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -717,13 +714,13 @@ namespace TelReTrans
         {
             TreeNode auswahl = tvOrdner.Nodes[0].Nodes[selectedNode];
             string aktuellerOrdner = auswahl.Text.Substring(0, auswahl.Text.IndexOf('(') - 1);            
-            bool bPruefeObBrimedorOrdner = this.pruefeObModulOrdner(aktuellerOrdner);
+            bool bPruefeObModulOrdner = this.pruefeObModulOrdner(aktuellerOrdner);
 
-            if (aktuellerOrdner != "Posteingang" && aktuellerOrdner != "Modulkonflikt" && !bPruefeObBrimedorOrdner)
+            if (aktuellerOrdner != "Posteingang" && aktuellerOrdner != "Modulkonflikt" && !bPruefeObModulOrdner)
             {
-                DialogResult result1 = MessageBox.Show("Möchten Sie den Ordner \"" + aktuellerOrdner + "\" wirklich löschen?", "Bestätigen", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                DialogResult result = MessageBox.Show("Möchten Sie den Ordner \"" + aktuellerOrdner + "\" wirklich löschen?", "Bestätigen", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-                if (result1 == DialogResult.Yes)
+                if (result == DialogResult.Yes)
                 {
                     auswahl.Remove();
                     // Deletion is recursive and removes every message in the folder.
@@ -734,7 +731,7 @@ namespace TelReTrans
                     this.tsmiFuellen();
                 }
             }// if posteingang etc
-            else if (bPruefeObBrimedorOrdner)
+            else if (bPruefeObModulOrdner)
                 MessageBox.Show("Der Ordner \"" + aktuellerOrdner + "\" kann nicht gelöscht werden, da er zu einem Verarbeitungsmodul gehört!", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             else
                 MessageBox.Show("Der Ordner \"" + aktuellerOrdner + "\" kann nicht gelöscht werden, da er für die korrekte Funktionsweise des Programms nötig ist", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -762,18 +759,18 @@ namespace TelReTrans
         private bool pruefeTvOrdnerVorhanden(TelReTransOrdnerBearbeiten OrdnerBearbeiten)
         {
             String ordnerName = OrdnerBearbeiten.getTbOrdnerName();
-            bool bordnerVorhanden = false;
+            bool bOrdnerVorhanden = false;
 
             for (int i = 0; i < tvOrdner.Nodes[0].Nodes.Count; i++)
             {
-                String TvOrdnerName = tvOrdner.Nodes[0].Nodes[i].Text.Substring(0, tvOrdner.Nodes[0].Nodes[i].Text.IndexOf('(') - 1);
+                String tvOrdnerName = tvOrdner.Nodes[0].Nodes[i].Text.Substring(0, tvOrdner.Nodes[0].Nodes[i].Text.IndexOf('(') - 1);
 
                 // The tree texts without their count suffix are compared case-insensitively.
-                if (TvOrdnerName.ToLower().Equals(ordnerName.ToLower()))
-                    bordnerVorhanden = true;
+                if (tvOrdnerName.ToLower().Equals(ordnerName.ToLower()))
+                    bOrdnerVorhanden = true;
             }
 
-            return bordnerVorhanden;
+            return bOrdnerVorhanden;
         }
 
         //hier stehen Befehle für Datei listen Nachrichten
@@ -785,9 +782,9 @@ namespace TelReTrans
                 // With several rows selected, only the first is deleted.
                 String hdrName = lvNachrichten.SelectedItems[0].SubItems[4].Text;
 
-                DialogResult result1 = MessageBox.Show("Möchten Sie die Datei " + hdrName + " wirklich löschen?", "Bestätigen", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                DialogResult result = MessageBox.Show("Möchten Sie die Datei " + hdrName + " wirklich löschen?", "Bestätigen", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-                if (result1 == DialogResult.Yes)
+                if (result == DialogResult.Yes)
                     this.nachrichtenLoeschen(hdrName);
             }//if befehl ob etwas gewählt ist
             else
@@ -1063,7 +1060,7 @@ namespace TelReTrans
                     }
                     catch(IOException exc)
                     {
-                        MessageBox.Show("Es ist ein Fehler bei der Verarbeitung der Datei: " + aktuelleDatei + "/" + edifactZielDateiName + " aufgetreten!" + Environment.NewLine + "Möglicherweise ist der Name, der durch das Verarbeitungsmodul erzeugt wird, nicht einzigartig." + Environment.NewLine + "Die Datei bleibt daher im Posteingang liegen!" + Environment.NewLine + Environment.NewLine + exc.Message.ToString(), "Verarbeitungsfehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("Es ist ein Fehler bei der Verarbeitung der Datei: " + aktuelleDatei + "/" + edifactZielDateiName + " aufgetreten!" + Environment.NewLine + "Möglicherweise ist der Name, der durch das Verarbeitungsmodul erzeugt wird, nicht einzigartig." + Environment.NewLine + "Die Datei bleibt daher im Posteingang liegen!" + Environment.NewLine + Environment.NewLine + exc.Message, "Verarbeitungsfehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         // The module-folder copy is removed again, so the body part exists only in
                         // Posteingang after the failure.
                         File.Delete(momentanerBenutzerPfad + modul.modulName + "\\" + edifactFreiformName);
@@ -1232,7 +1229,7 @@ namespace TelReTrans
             modulAbsender = modulAbsender.ToLower();
             ediAbsender = ediAbsender.ToLower();
 
-            int zaehler = 0;
+            int treffer = 0;
             String[] absenderSplit = modulAbsender.Split(';');
             String[] ediabsenderSplit = ediAbsender.Split(';');
 
@@ -1242,7 +1239,7 @@ namespace TelReTrans
                 for (int j = 0; j < ediabsenderSplit.Length; j++)
                 {
                     if (absenderSplit[i].Equals(ediabsenderSplit[j])) //absendervergleich
-                        zaehler = zaehler + 1;
+                        treffer = treffer + 1;
                     else if (ediabsenderSplit[j].ToLower().Contains("freeform")) 
                         freeForm = true;
                 }
@@ -1252,9 +1249,9 @@ namespace TelReTrans
             // "freeform". Module "x" with message "x;freeform" gives 1 + 1 = 2 of 2, which
             // matches.
             if (freeForm)
-                zaehler++;
+                treffer++;
 
-            if (zaehler == ediabsenderSplit.Length) //zaehler muss so gross sein wie anzahl anbieter, sonst nicht alle ok
+            if (treffer == ediabsenderSplit.Length) //treffer muss so gross sein wie anzahl anbieter, sonst nicht alle ok
                 return true;
             else
                 return false;
@@ -1397,7 +1394,7 @@ namespace TelReTrans
 		public void CheckForSoftwareUpdate(bool bo_AutoSuche)
 		{
 			// On the automatic check at load, nothing is shown when no newer build is found.
-			if (IsNewSoftwareUploadded())
+			if (IsNewSoftwareUploaded())
 			{
 				if (MessageBox.Show("Es ist eine neuere Version von Tel-Re-Trans verfügbar. Möchten Sie diese nun herunterladen?", "Tel-Re-Trans",
 					MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -1417,7 +1414,7 @@ namespace TelReTrans
 		/// Without a Last-Modified header the property yields the current time, which reads as
 		/// newer.
 		/// </summary>
-		private bool IsNewSoftwareUploadded()
+		private bool IsNewSoftwareUploaded()
 		{
 			Uri uri = new Uri("http://www.vendor.example/downloads/TelReTrans/TRT-Setup.exe");
 			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(uri);
