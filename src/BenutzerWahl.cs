@@ -130,7 +130,7 @@ namespace TelReTrans
             if(nutzerAnlegen.ShowDialog() == DialogResult.OK)
             {
                 string benutzerName = nutzerAnlegen.benutzerName;
-                string x400Password = nutzerAnlegen.x400Password; ;
+                string x400Password = nutzerAnlegen.x400Password;
                 string x400Adresse = nutzerAnlegen.x400Adresse;
 
                 string neuerUserAnlegenDateiPfad = Ini.benutzerAnlegenDatei;
@@ -157,7 +157,7 @@ namespace TelReTrans
         /// Es wird überprüft, ob es sich um einen vorhandenen angemeldeten Benutzer handelt!
         /// Wenn ja öffnet sich ein Benutzer dialog, welcher die Daten des Benutzers enthält
         /// rückgabe ist konfigurabelt!
-        /// Falls der Benutzer noch in Brimedor neu registiert werden muss, startet dieser dialog den Vorgang
+        /// Falls der Benutzer noch in der UA-FI neu registiert werden muss, startet dieser dialog den Vorgang
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -183,7 +183,7 @@ namespace TelReTrans
             {
 
                 string benutzerName = editBen.benutzerName;
-                string x400Password = editBen.x400Password; ;
+                string x400Password = editBen.x400Password;
                 string x400Adresse = editBen.x400Adresse;
 
                 //Step 1 : create cmd instructions for modifying user
@@ -191,7 +191,7 @@ namespace TelReTrans
                 string modifyUserInhalt = "MODIFYUSER : \"\" \"" + x400Password + "\" \"" + x400Adresse + "\" \"\"";
                 // auszuführende cmd datei abrufen lassen
                 string modifyUserAusfuehrungsInhalt = "uafitc32.exe benutzerBearbeiten.cmd bearbeitenStatus.rsp \"" + (benutzerName ?? "").Replace("\"", "").Replace("%", "%%") + "\"";
-                //Step2: Funktionsaufruf zum ausführen des brimedor befehls
+                //Step2: Funktionsaufruf zum ausführen des UA-FI Befehls
                 // aus step 1   : modifyUserInhalt und modifyUserAusfuehrungsInhalt hochgeben !
                 // aus step 2   : "bearbeiten" wird hochgegeben
                 string modifyUserDateiPfad = Ini.benutzerBearbeitenDatei;
@@ -211,7 +211,7 @@ namespace TelReTrans
                 //Step 1: create cmd instructions for registration
                 // auszuführende aktion in cmd datei         
                 string benutzerName = editBen.benutzerName;
-                string x400Password = editBen.x400Password; ;
+                string x400Password = editBen.x400Password;
                 string x400Adresse = editBen.x400Adresse;
 
                 string erneuteRegistrierungDateiPfad = Ini.benutzerAnlegenDatei;
@@ -229,7 +229,7 @@ namespace TelReTrans
                 cmdFile.Write(inhaltNeuerUserAusfuehrung);
                 cmdFile.Close();
 
-                //Step 2: automatisch ausführen der brimedor instructionen
+                //Step 2: automatisch ausführen der UA-FI Instruktionen
                 Process cmdInstructions = new Process();
                 // Started as cmd.exe /c, as Windows runs a .cmd file, in a hidden console.
                 // WorkingDirectory decides where the relative names in the runner line are found.
@@ -247,7 +247,7 @@ namespace TelReTrans
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("Der Vorgang wurde aufgrund eines Fehler abgebrochen!" + Environment.NewLine + Environment.NewLine + ex.Message.ToString(), "Vorgang abgebrochen!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("Der Vorgang wurde aufgrund eines Fehler abgebrochen!" + Environment.NewLine + Environment.NewLine + ex.Message, "Vorgang abgebrochen!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
                 finally
@@ -293,7 +293,7 @@ namespace TelReTrans
                     string benutzerEntfernenInhalt = "DELETEUSER : \"" + benutzerName + "\" \"\"";
                     // auszuführende cmd datei abrufen lassen
                     string benutzerEntfernenAusfuehrungsInhalt = "uafitc32.exe benutzerEntfernen.cmd entfernenStatus.rsp";
-                    //Step 2: Funktionsaufruf zum ausführen des brimedor befehls
+                    //Step 2: Funktionsaufruf zum ausführen des UA-FI Befehls
                     // aus step 1   : benutzerEntfernenInhalt und benutzerEntfernenAusfuehrungsInhalt hochgeben !
                     // aus step 2   : "entfernen" wird hochgegeben
                     string benutzerEntfernenDateiPfad = Ini.benutzerEntfernenDatei;
@@ -343,7 +343,7 @@ namespace TelReTrans
             UAFIBefehlFile.Write(ausfuehrenBefehl);
             UAFIBefehlFile.Close();
 
-            //Step 2: automatisch ausführen der brimedor instructionen
+            //Step 2: automatisch ausführen der UA-FI Instruktionen
             Process cmdInstructions = new Process();
             cmdInstructions.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             cmdInstructions.StartInfo.WorkingDirectory = Ini.IniReadValue("Pfade", "UAFIWIN");
@@ -370,7 +370,7 @@ namespace TelReTrans
             }
             // Works on a fresh copy from storage, not on the field. The field is refreshed
             // separately through BenutzerLaden.
-            List<Benutzer> BenutzerListe = Benutzer.benutzerDeserialisieren(); 
+            List<Benutzer> gespeicherteListe = Benutzer.benutzerDeserialisieren(); 
             //WENN BENUTZERVERWALTUNG = ANLEGEN TUE DAS.
             if (modus == "anlegen")
             {
@@ -378,7 +378,7 @@ namespace TelReTrans
                 Benutzer neuerBenutzer = new Benutzer(benutzerName, x400Adresse, x400Password);
                 // The new user goes to the end of the list and is not the standard user until
                 // confirmed below.
-                BenutzerListe.Add(neuerBenutzer);
+                gespeicherteListe.Add(neuerBenutzer);
                 //Benutzermappen erstellen
                 Directory.CreateDirectory(Ini.benutzerPfade + benutzerName + Ini.getBackslash() + "Posteingang");
                 Directory.CreateDirectory(Ini.benutzerPfade + benutzerName + Ini.getBackslash() + "Modulkonflikt");
@@ -393,21 +393,21 @@ namespace TelReTrans
                     MessageBox.Show("Der neue Benutzer wurde angelegt! Jedoch wurden die Standardmodule (ELFE,ELMO und ELMMO) nicht automatisch für diesen erzeugt, da die dazugehörige Systemdatei nicht vorhanden ist!", "Systemdatei nicht vorhanden", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                 // Must be saved before BenutzerLaden, which reads the list from storage.
-                Benutzer.benutzerSerialisieren(BenutzerListe);
+                Benutzer.benutzerSerialisieren(gespeicherteListe);
                 BenutzerLaden();
                 if (DialogResult.Yes == MessageBox.Show("Möchten Sie \"" + benutzerName + "\" als Standardnutzer festlegen?", "Standardnutzer?", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     // Taken from the reloaded field, not from the local copy, because
                     // standardNutzerSetzen finds the user in the field by IndexOf.
-                    Benutzer setNeuerStandardNutzer = Benutzer.getNutzerByName(benutzerListe, benutzerName);
-                    standardNutzerSetzen(setNeuerStandardNutzer);
+                    Benutzer neuerStandardNutzer = Benutzer.getNutzerByName(benutzerListe, benutzerName);
+                    standardNutzerSetzen(neuerStandardNutzer);
                 }
             }
             //WENN BENUTZERVERWALTUNG = BEARBEITEN TUE DAS.
             else if (modus == "bearbeiten")
             {
                 //Hole den zu Bearbeitende Benutzer aus der liste, indizieren ihn, entfernen ihn
-                Benutzer benutzer = Benutzer.getNutzerByName(BenutzerListe, benutzerName);
+                Benutzer benutzer = Benutzer.getNutzerByName(gespeicherteListe, benutzerName);
                 // A new object replaces the old one at the same position, so order and combo
                 // indexes stay the same. The standard flag is carried over.
                 Benutzer bearbeiteterBenutzer = new Benutzer(benutzerName, x400Adresse, x400Password);
@@ -416,18 +416,18 @@ namespace TelReTrans
                 bearbeiteterBenutzer.standardUser = benutzer.standardUser;
                 // The index is read before Remove, because afterwards the element can no longer be
                 // found.
-                int a = BenutzerListe.IndexOf(benutzer);
-                BenutzerListe.Remove(benutzer);
-                BenutzerListe.Insert(a, bearbeiteterBenutzer);
-                Benutzer.benutzerSerialisieren(BenutzerListe);
+                int index = gespeicherteListe.IndexOf(benutzer);
+                gespeicherteListe.Remove(benutzer);
+                gespeicherteListe.Insert(index, bearbeiteterBenutzer);
+                Benutzer.benutzerSerialisieren(gespeicherteListe);
                 MessageBox.Show("Der Benutzer \"" + bearbeiteterBenutzer.Name + "\" wurde erfolgreich bearbeitet!", "Erfolg!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             //WENN BENUTZERVERWALTUNG = ENTFERNEN TUE DAS.
             else if (modus == "entfernen")
             {
-                Benutzer benutzerZuEntfernen = Benutzer.getNutzerByName(BenutzerListe, benutzerName);
-                BenutzerListe.Remove(benutzerZuEntfernen);
-                Benutzer.benutzerSerialisieren(BenutzerListe);
+                Benutzer benutzerZuEntfernen = Benutzer.getNutzerByName(gespeicherteListe, benutzerName);
+                gespeicherteListe.Remove(benutzerZuEntfernen);
+                Benutzer.benutzerSerialisieren(gespeicherteListe);
                 MessageBox.Show("Der Benutzer \"" + benutzerZuEntfernen.Name + "\" wurde erfolgreich gelöscht!", "Erfolg!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             // Only repaints the form. The combo is reloaded by the callers.
