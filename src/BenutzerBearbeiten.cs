@@ -157,11 +157,11 @@ namespace TelReTrans
                 bool keineBezeichnungenGefuellt = true;
                 foreach (EingabeFeld feld in felderListe)
                 {
-                    if (feld.getTbBezeichungText() != "")
+                    if (feld.getTbBezeichnungText() != "")
                     {
                         keineBezeichnungenGefuellt = false;
                     }
-                    x400Adresse += feld.getTbBezeichungText();
+                    x400Adresse += feld.getTbBezeichnungText();
                 }
                 if (keineBezeichnungenGefuellt)
                 {

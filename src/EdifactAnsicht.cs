@@ -21,7 +21,7 @@ namespace TelReTrans
         {
             for (int i = 0; i < edifactText.Length; i++)
             {
-                lbEdifactInhalt.Items.Add(edifactText[i].ToString());
+                lbEdifactInhalt.Items.Add(edifactText[i]);
             }
         }
 

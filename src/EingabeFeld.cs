@@ -66,7 +66,7 @@ namespace TelReTrans
         /// liefert eingegebenen Wert des Eingabefeldes
         /// </summary>
         /// <returns>eingegebenen Wert des Eingabefeldes</returns>
-        public string getTbBezeichungText()
+        public string getTbBezeichnungText()
         {
             // Yields "Abk=Wert;" so several fields can be joined directly, e.g. abbreviation "ABS"
             // and input "x" give "ABS=x;". Blank or whitespace-only input yields "" so that field

@@ -65,7 +65,7 @@ namespace TelReTrans
             }
             else if (cbKriterium.SelectedIndex == 3)
             {
-                WertForm();
+                wertForm();
             }
         }
 
@@ -158,7 +158,7 @@ namespace TelReTrans
             modus = "zaehler";
         }
 
-        private void WertForm()
+        private void wertForm()
         {
             tbWert = new TextBox();
             tbWert.Location = new System.Drawing.Point(159, 74);
@@ -218,7 +218,7 @@ namespace TelReTrans
             }
             else if (momentanesKriterium.kriterium.Equals("Datum"))
             {
-                setCbDatum(momentanesKriterium.datumFormat.ToString());
+                setCbDatum(momentanesKriterium.datumFormat);
             }
             else if (momentanesKriterium.kriterium.Equals("Zähler"))
             {

@@ -220,20 +220,20 @@ namespace TelReTrans
         private void verbindungsTestDatenAnlegen()
         {
             //Verbindungsart holen, mit der getestet werden soll
-            String Verbindungsart = "";
+            String uafiProgramm = "";
             // With no button checked, the program name stays empty and the run line starts with a
             // blank.
             if (rbTcpIp.Checked)
             {
-                Verbindungsart = "uafitc32.exe";
+                uafiProgramm = "uafitc32.exe";
             }
             else if (rbIsdn.Checked)
             {
-                Verbindungsart = "uafiis32.exe";
+                uafiProgramm = "uafiis32.exe";
             } 
             else if (rbModem.Checked)
             {
-                Verbindungsart = "uafiap32.exe";
+                uafiProgramm = "uafiap32.exe";
             } 
             
             //Datei zum testen der Verbindung schreiben
@@ -246,7 +246,7 @@ namespace TelReTrans
             sw = System.IO.File.CreateText(Ini.verbindungTestenAusfuehrenDatei);
             // verbindungTesten.cmd and verbindungGetestet.rsp are relative names, resolved against
             // the working directory set in verbindungsTestDurchführen.
-            sw.Write(Verbindungsart + " verbindungTesten.cmd verbindungGetestet.rsp " + momentanerBenutzer.Name);
+            sw.Write(uafiProgramm + " verbindungTesten.cmd verbindungGetestet.rsp " + momentanerBenutzer.Name);
             sw.Close();
         }
 

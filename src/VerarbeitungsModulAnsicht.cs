@@ -66,7 +66,7 @@ namespace TelReTrans
 
             if (modulListe.Count > 0)
             {
-                for (int i  = 0; i  <= modulListe.Count; i ++)
+                for (int i = 0; i <= modulListe.Count; i++)
                 {
                     VerarbeitungsModul modulMin = modulListe[0];
 
@@ -82,7 +82,7 @@ namespace TelReTrans
 
                     // Resetting i means that after i++ it is always 1, so the loop runs until the
                     // input list is empty. For example, 3 modules take 3 passes.
-                    i  = 0;
+                    i = 0;
                     modulListe.Remove(modulMin);
                     sortierteListe.Add(modulMin);
 
